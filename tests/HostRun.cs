@@ -33,6 +33,7 @@ public sealed class HostRun {
 			p.WaitForExit();
 			Lines = output.Split('\n', StringSplitOptions.RemoveEmptyEntries);
 			Assert.True(p.ExitCode == 0, "host failed: " + err.Result + "\n" + string.Join("\n", Lines.TakeLast(10)));
+			Assert.True(!Has("^error "), "a script failed: " + err.Result);
 		}
 		File.Delete(file);
 		return this;

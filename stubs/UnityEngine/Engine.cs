@@ -37,7 +37,14 @@ namespace UnityEngine {
 				m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				methods[(t, method)] = m;
 			}
-			if (m != null) { m.Invoke(mb, m.GetParameters().Length == 0 ? null : args); }
+			if (m == null) { return; }
+			try {
+				m.Invoke(mb, m.GetParameters().Length == 0 ? null : args);
+			} catch (TargetInvocationException e) {
+				// as the engine: the exception is reported and the other scripts go on
+				Log("error " + t.Name + "." + method + ": " + e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+				Console.Error.WriteLine(e.InnerException);
+			}
 		}
 
 		static IEnumerable<GameObject> Tree(GameObject go) {
@@ -232,7 +239,7 @@ namespace UnityEngine {
 			}
 		}
 
-		// every active object with a sprite or a text: name, place, sprite, size, colour, enabled, text
+		// every active object with a sprite or a text: name, place, sprite, size, colour, enabled (flipped), text
 		public static void Dump() {
 			foreach (GameObject go in objects) {
 				if (go.destroyed || !go.activeInHierarchy) { continue; }
@@ -241,7 +248,7 @@ namespace UnityEngine {
 				if (sr == null && tx == null) { continue; }
 				string line = "dump " + go.name + " pos " + go.transform.position;
 				if (sr != null) {
-					line += " sprite " + (sr.sprite == null ? "-" : sr.sprite.name) + " size " + sr.size + " color " + sr.color + " enabled " + sr.enabled;
+					line += " sprite " + (sr.sprite == null ? "-" : sr.sprite.name) + " size " + sr.size + " color " + sr.color + " enabled " + sr.enabled + (sr.flipX ? " flipX" : "");
 				}
 				if (tx != null) { line += " text \"" + tx.text.Replace("\n", "\\n") + "\""; }
 				Log(line);

@@ -1,0 +1,103 @@
+using System.Linq;
+using Xunit;
+
+// The game scene (JOBS 11-13, 15-19), reached as a player does: title, files, file 1 (stage 23 for a new file).
+// Stage 23 area 0: start at tile (2, 7) facing right, a wall at tile 16, a pit at tiles 24-25, the exit at 36.
+public class GameTests {
+	// the title's Enter, the main menu's files, file 1: `game` loads at frame 156, play starts at about 187
+	const string ToGame = "5 press Return\n100 click Button_0\n110 click Button_0\n";
+	// from the start: right held, jump over the wall and over the pit, into the exit (area 1 at about 560)
+	const string ToArea1 = "190 press RightArrow 380\n320 press C 25\n420 press C 25\n";
+
+	static int Count(HostRun run, int frame, string name) {
+		return run.Lines.Count(l => l.StartsWith(frame + " dump " + name + " "));
+	}
+
+	[Fact]
+	public void StageStartShowsStage23FromItsFilesAndPlayStartsWhenTheFadeInEnds() {
+		var run = new HostRun().Run(ToGame + "170 press RightArrow 10\n185 dump\n186 dump\n200 press RightArrow 4\n204 dump", "--scene", "title");
+		Assert.Equal(156, run.FrameOf("^scene game loaded"));
+		Assert.Equal(157, run.FrameOf(@"^BGM play bgm01 volume 0\.5 loop"));     // h23_0.csv: bgm 1
+		Assert.Equal((-1.44f, -0.5f), run.Pos(185, "My_1P(Clone)"));        // s23.csv: tile (2, 7), not moved during the fade
+		Assert.DoesNotContain("flipX", run.Dump(185, @"My_1P(Clone)"));         // facing right
+		Assert.Equal(48, run.Width(185, "Life_0"));
+		Assert.Contains("color RGBA(0, 0, 0, 0)", run.Dump(186, "FadeChange"));
+		Assert.True(run.Pos(204, "My_1P(Clone)").x > -1.44f);
+	}
+
+	[Fact]
+	public void MovingWalksScrollsJumpsLandsCrouchesAndStopsAtTheWall() {
+		var run = new HostRun().Run(ToGame + "190 press RightArrow 150\n200 dump\n201 dump\n330 dump\n339 dump\n"
+			+ "350 press C 20\n365 dump\n410 dump\n420 press DownArrow 10\n425 dump", "--scene", "title");
+		float step = run.Pos(201, "My_1P(Clone)").x - run.Pos(200, "My_1P(Clone)").x;
+		Assert.Equal(0.025f, step, 3);                                           // top speed: 2.5 px a frame
+		Assert.True(run.Pos(330, "BGParent_Main").x < run.Pos(200, "BGParent_Main").x);   // the view follows
+		Assert.Equal(run.Pos(330, "My_1P(Clone)"), run.Pos(339, "My_1P(Clone)"));     // right held, stopped by the wall
+		Assert.True(run.Pos(365, "My_1P(Clone)").y > 0f);
+		Assert.Equal(350, run.FrameOf("^SE play se07"));                          // jump
+		Assert.InRange(run.FrameOf("^SE play se08"), 370, 410);                   // landed
+		Assert.Equal(-0.5f, run.Pos(410, "My_1P(Clone)").y, 3);
+		Assert.Equal(420, run.FrameOf("^SE play se09"));                          // crouch
+		Assert.Contains("sprite pl00_1", run.Dump(425, "My_1P(Clone)"));         // crouching pictures 17/18
+	}
+
+	[Fact]
+	public void ShootingFiresAtMostFiveShotsAndWeaponsSwitchWithHold() {
+		string shots = string.Concat(Enumerable.Range(0, 12).Select(i => (200 + i * 8) + " press X\n"));
+		var run = new HostRun("File_0_Goal=2").Run(ToGame + shots + "250 dump\n"
+			+ "330 press Z 10\n333 press RightArrow\n341 press X\n345 dump\n360 press Z 10\n363 press UpArrow\n375 dump", "--scene", "title");
+		Assert.Equal(5, run.All("^SE play se10").Count(l => int.Parse(l.Split(' ')[0]) < 258));
+		Assert.Equal(5, Count(run, 250, "Enemy(Clone)"));
+		Assert.Equal(48, run.Width(250, "Weapon_0"));                            // weapon 0 uses no energy
+		Assert.Equal(333, run.FrameOf("^SE play se19"));
+		Assert.Contains("color RGBA(1, 1, 0, 1)", run.Dump(345, "Weapon_0"));    // weapon 1 (yellow)
+		Assert.Equal(47, run.Width(345, "Weapon_0"));                            // 96 - 2 energy, drawn halved
+		Assert.Contains("color RGBA(1, 0.5, 0, 1)", run.Dump(375, "Weapon_0"));  // back to weapon 0
+	}
+
+	[Fact]
+	public void PauseStopsPlayShowsLivesAndFullPacksAndResumes() {
+		var run = new HostRun("File_0_Zanki=3").Run(ToGame + "200 press Return\n205 press RightArrow 30\n210 dump\n230 dump\n240 press Return\n245 press RightArrow 5\n250 dump", "--scene", "title");
+		Assert.Equal(200, run.FrameOf("^SE play se05"));
+		Assert.Contains("enabled True", run.Dump(210, "PauseDraw"));
+		Assert.Contains("sprite stchr_9 ", run.Dump(210, "Zanki"));               // 3 lives: stChr[3 - 1 + 7]
+		Assert.Contains("sprite stchr_8 ", run.Dump(210, "Full"));                // 1 full pack
+		Assert.Equal(run.Pos(210, "My_1P(Clone)"), run.Pos(230, "My_1P(Clone)"));
+		Assert.Contains("enabled False", run.Dump(250, "PauseDraw"));
+		Assert.True(run.Pos(250, "My_1P(Clone)").x > run.Pos(230, "My_1P(Clone)").x);
+	}
+
+	[Fact]
+	public void SecondPlayerJoinsBeside1PAndLeaves() {
+		var run = new HostRun().Run(ToGame + "200 press Keypad9\n210 dump\n260 press Keypad9\n275 dump", "--scene", "title");
+		Assert.Equal(2, run.All("^SE play se20").Count);
+		Assert.Contains("enabled True", run.Dump(210, "Life_1"));
+		Assert.NotNull(run.Dump(210, @"My_2P(Clone)"));
+		Assert.Null(run.Dump(275, @"My_2P(Clone)"));
+		Assert.Contains("enabled False", run.Dump(275, "Life_1"));
+	}
+
+	[Fact]
+	public void ExitTileLeadsToArea1AndTheGoalClearsTheStageSavesAndGoesToTheHub() {
+		var run = new HostRun().Run(ToGame + ToArea1 + "600 dump\n610 press RightArrow 100\n1100 dump", "--scene", "title");
+		Assert.Equal((-1.44f, -0.5f), run.Pos(600, "My_1P(Clone)"));         // area 1's start (s23.csv row 1)
+		int jingle = run.FrameOf("^BGM play bgm09");
+		Assert.True(jingle > 610);
+		Assert.Equal(1, run.Settings()["File_0_Goal"]);
+		Assert.Equal(0, run.Settings()["File_0_AutoSaveF"]);
+		Assert.True(run.FrameOf("^settings saved") > jingle);
+		Assert.Equal(2, run.All("^scene game loaded").Count);
+	}
+
+	[Fact]
+	public void MissLosesALifeAndRestartsAndTheLastLifeEndsInGameOver() {
+		string toPit = "190 press RightArrow 300\n320 press C 25\n";
+		var run = new HostRun("File_0_Zanki=2").Run(ToGame + toPit + "900 press Return\n901 dump", "--scene", "title");
+		int miss = run.FrameOf("^SE play se16");
+		Assert.True(miss > 245);
+		Assert.InRange(run.All("^scene game loaded").Select(l => int.Parse(l.Split(' ')[0])).Last() - miss, 180, 240);
+		Assert.Contains("sprite stchr_7 ", run.Dump(901, "Zanki"));               // 1 life left
+		var last = new HostRun("File_0_Zanki=1").Run(ToGame + toPit + "900 dump", "--scene", "title");
+		Assert.True(last.FrameOf("^scene over loaded") > 0);
+	}
+}
