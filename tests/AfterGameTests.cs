@@ -4,7 +4,7 @@ using Xunit;
 // After the game: game over and staff roll (JOBS 22-23)
 public class AfterGameTests {
 	// title -> file 1 -> stage 23; right + a jump over the wall lands in the pit: a miss
-	const string LoseStage23 = "5 press Return\n100 click Button_0\n110 click Button_0\n190 press RightArrow 300\n220 press C 30\n";
+	const string LoseStage23 = "5 press Return\n100 click Button_0\n110 click Button_0\n190 press RightArrow 300\n320 press C 25\n";
 
 	static int[] Frames(HostRun run, string text) {
 		return run.Lines.Where(l => l.Contains(text)).Select(l => int.Parse(l.Split(' ')[0])).ToArray();
@@ -12,9 +12,9 @@ public class AfterGameTests {
 
 	[Fact]
 	public void LosingTheLastLifeShowsGameOverAndButton0ContinuesTheLostStageFromAnAutosave() {
-		var run = new HostRun("File_0_Zanki=1", "File_0_FullPack=3").Run(LoseStage23 + "540 click Button_0\n600 dump", "--scene", "title");
+		var run = new HostRun("File_0_Zanki=1", "File_0_FullPack=3").Run(LoseStage23 + "700 click Button_0\n760 dump", "--scene", "title");
 		int over = run.FrameOf("^scene over loaded");
-		Assert.True(over > 316 && over < 540, "over loaded at " + over);
+		Assert.True(over > 448 && over < 700, "over loaded at " + over);
 		Assert.True(run.FrameOf("^BGM play bgm10") > over);
 		var s = run.Settings();
 		Assert.Equal(1, s["File_0_AutoSaveF"]);
@@ -22,9 +22,9 @@ public class AfterGameTests {
 		Assert.Equal(3, s["File_0_FullPack"]);       // more than one full pack is kept
 		Assert.Equal(0, s["File_0_AS_StageM"]);      // group 0: stage 23
 		Assert.Equal(48, s["File_0_AS_Life_0"]);
-		Assert.Equal(new[] { 156, 540 + 46 }, Frames(run, " scene game loaded"));
-		Assert.Equal(new[] { 157, 587 }, Frames(run, " BGM play bgm01 "));   // stage 23 area 0 again
-		Assert.NotNull(run.Dump(600, "My_1P(Clone)"));
+		Assert.Equal(new[] { 156, 700 + 46 }, Frames(run, " scene game loaded"));
+		Assert.Equal(new[] { 157, 747 }, Frames(run, " BGM play bgm01 "));   // stage 23 area 0 again
+		Assert.NotNull(run.Dump(760, "My_1P(Clone)"));
 	}
 
 	// with --scene over everything is at its defaults (no lives, no packs, life and energy 0)
