@@ -5,22 +5,12 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static HostRun;
 
 // Enemies, items, lifts, bosses and the hub's teleporters (JOBS 14, 18, 20), played through the host on the
 // stage data in Resources/Stages: the hub (24) starts at x 8 with the teleporters of the title at x 2 and of
 // group g at x 6g+8; each group's stages have their goal tile at x 1, behind the start (x 3, facing right).
 public class EnemyTests {
-	// title, Enter, files, file 1: the game loads at frame 156 (the hub, as File_0_Goal has bit 0)
-	const string ToHub = "5 press Return\n100 click Button_0\n110 click Button_0\n";
-
-	// from the hub's start onto group g's teleporter, then jump: its first stage loads at Loaded(g)
-	static string Teleport(int g) {
-		int n = Walk(g);
-		return ToHub + $"230 press RightArrow {n}\n{240 + n + 10} press C\n";
-	}
-	static int Walk(int g) { return (int)Math.Round(58 + 57.6 * (g - 1)); }
-	static int Loaded(int g) { return 240 + Walk(g) + 40; }
-
 	static string Lines(params string[] lines) { return string.Join("\n", lines) + "\n"; }
 	static string Every(int from, int to, int step, string command) {
 		var s = new StringBuilder();
@@ -175,7 +165,7 @@ public class EnemyTests {
 
 	[Fact]
 	public void TheFarLeftTeleporterGoesToTheTitle() {
-		var run = new HostRun("File_0_Goal=1").Run(ToHub + Lines("230 press LeftArrow 58", "310 press C", "360 dump"), "--scene", "title");
+		var run = new HostRun("File_0_Goal=1").Run(ToGame + Lines("230 press LeftArrow 58", "310 press C", "360 dump"), "--scene", "title");
 		Assert.Equal(310, LastFrame(run, "^SE play se34 "));
 		Assert.Equal(new List<int> { 0, 340 }, SceneLoads(run, "title"));
 	}

@@ -1,11 +1,10 @@
 using System.Linq;
 using Xunit;
+using static HostRun;
 
 // The game scene (JOBS 11-13, 15-19), reached as a player does: title, files, file 1 (stage 23 for a new file).
 // Stage 23 area 0: start at tile (2, 7) facing right, a wall at tile 16, a pit at tiles 24-25, the exit at 36.
 public class GameTests {
-	// the title's Enter, the main menu's files, file 1: `game` loads at frame 156, play starts at about 187
-	const string ToGame = "5 press Return\n100 click Button_0\n110 click Button_0\n";
 	// from the start: right held, jump over the wall and over the pit, into the exit (area 1 at about 560)
 	const string ToArea1 = "190 press RightArrow 380\n320 press C 25\n420 press C 25\n";
 
@@ -99,5 +98,51 @@ public class GameTests {
 		Assert.Contains("sprite stchr_7 ", run.Dump(901, "Zanki"));               // 1 life left
 		var last = new HostRun("File_0_Zanki=1").Run(ToGame + toPit + "900 dump", "--scene", "title");
 		Assert.True(last.FrameOf("^scene over loaded") > 0);
+	}
+
+	// group 2's first stage (3): the walker at x 28 is shot down, the press at x 36 hits twice (48 -> 24)
+	static string PressedTo24() {
+		string shots = string.Concat(Enumerable.Range(0, 36).Select(i => (440 + i * 8) + " press X\n"));
+		return Teleport(2) + "430 press RightArrow 330\n" + shots + "840 press LeftArrow 40\n";
+	}
+
+	[Fact]
+	public void HealSpendsAFullPackForEighteenLifeAndRefusesWithoutOne() {
+		string heal = "898 press Z 10\n899 press X 5\n900 press C\n899 dump\n901 dump\n920 press Return\n921 dump";
+		var run = new HostRun("File_0_Goal=1", "File_0_FullPack=1").Run(PressedTo24() + heal, "--scene", "title");
+		Assert.Equal(24, run.Width(899, "Life_0"));
+		Assert.Contains("900 SE play se17 volume 0.75", run.Lines);
+		Assert.Equal(42, run.Width(901, "Life_0"));
+		Assert.Contains("sprite stchr_7 ", run.Dump(921, "Full"));                // no full pack left
+		var none = new HostRun("File_0_Goal=1", "File_0_FullPack=0").Run(PressedTo24() + heal, "--scene", "title");
+		Assert.Equal(900, none.FrameOf("^SE play se04"));
+		Assert.DoesNotContain("900 SE play se17 volume 0.75", none.Lines);
+		Assert.Equal(24, none.Width(901, "Life_0"));
+	}
+
+	[Fact]
+	public void JumpPressedFiveTimesWhilePausedRetiresFromAClearedStageOnly() {
+		string retire = "400 press Return\n410 press C\n415 press C\n420 press C\n425 press C\n430 press C\n";
+		var run = new HostRun("File_0_Goal=3", "File_0_AutoSaveF=1").Run(Teleport(1) + retire + "520 dump", "--scene", "title");
+		Assert.Equal(430, run.FrameOf("^SE play se03"));
+		Assert.Equal(3, run.All("^scene game loaded").Count);
+		Assert.Contains(run.All("^BGM play bgm07 "), l => int.Parse(l.Split(' ')[0]) > 430);   // back in the hub (h24_0: bgm 7)
+		Assert.Equal(0, run.Settings()["File_0_AutoSaveF"]);
+		Assert.Equal(3, run.Settings()["File_0_Goal"]);
+		var uncleared = new HostRun().Run(ToGame + retire.Replace("400 ", "200 ").Replace("410 ", "210 ").Replace("415 ", "215 ")
+			.Replace("420 ", "220 ").Replace("425 ", "225 ").Replace("430 ", "230 ") + "300 dump", "--scene", "title");
+		Assert.False(uncleared.Has("^SE play se03"));
+		Assert.Single(uncleared.All("^scene game loaded"));
+	}
+
+	[Fact]
+	public void AutoScrollMovesTheViewByItselfAndAPlayerLeftBehindMisses() {
+		// group 2: stage 3's goal (x 1, behind the start) leads to stage 4, which scrolls right by itself
+		var run = new HostRun("File_0_Goal=1").Run(Teleport(2) + "430 press LeftArrow 30\n800 dump\n900 dump\n1400 dump", "--scene", "title");
+		Assert.Equal(740, run.All("^scene game loaded").Select(l => int.Parse(l.Split(' ')[0])).ElementAt(2));
+		Assert.Equal(-0.5f, run.Pos(900, "BGParent_Main").x - run.Pos(800, "BGParent_Main").x, 3);   // 0.5 px a frame
+		Assert.True(run.Pos(900, "My_1P(Clone)").x < run.Pos(800, "My_1P(Clone)").x);              // left behind
+		Assert.InRange(run.FrameOf("^SE play se16"), 1000, 1300);
+		Assert.Equal(4, run.All("^scene game loaded").Count);                     // the stage restarts
 	}
 }

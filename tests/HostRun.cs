@@ -8,6 +8,17 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 public sealed class HostRun {
+	// title, Enter, files, file 1: the game loads at frame 156 (stage 23, or the hub when File_0_Goal has bit 0)
+	public const string ToGame = "5 press Return\n100 click Button_0\n110 click Button_0\n";
+
+	// from the hub's start onto group g's teleporter, then jump: its first stage loads at Loaded(g)
+	public static string Teleport(int g) {
+		int n = Walk(g);
+		return ToGame + $"230 press RightArrow {n}\n{240 + n + 10} press C\n";
+	}
+	public static int Walk(int g) { return (int)Math.Round(58 + 57.6 * (g - 1)); }
+	public static int Loaded(int g) { return 240 + Walk(g) + 40; }
+
 	public string[] Lines;
 	public readonly string Prefs;
 
