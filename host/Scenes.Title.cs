@@ -23,24 +23,31 @@ static partial class Scenes {
 		Obj("Title_ButtonCtrl").AddComponent<Title_ButtonCtrl>().Chr = Sprites("title_", 4);
 	}
 
+	// a menu: its picture (a placeholder named after it) shows in dumps which menu is up
+	static GameObject Menu(string name) {
+		GameObject menu = Obj(name);
+		Picture(menu, name.ToLowerInvariant());
+		return menu;
+	}
+
 	static void TitleSel() {
 		Common();
-		GameObject main = Obj("Menu_Main");
+		GameObject main = Menu("Menu_Main");
 		Picture(Obj("Menu_G", 1.4f, -0.8f, Obj("Menu_B", 0, 0, main)), "grap_0");
 		Buttons(main, 0, 1, 2);
-		GameObject file = Obj("Menu_File");
+		GameObject file = Menu("Menu_File");
 		Buttons(file, 0, 1, 2, 3, 4, 5, 6, 7, 8);
 		GameObject canvas = Obj("Menu_Canvas", 0, 0, file);
 		for (int i = 0; i < 8; i += 2) { Label("T_Button_" + i, -1.2f + i % 3 * 1.2f, 0.6f - i / 3 * 0.6f, canvas); }
-		Buttons(Obj("Menu_Option_A"), 0, 1, 2, 3);
-		Buttons(Obj("Menu_Option_P"), 0, 1, 2, 3);
-		Buttons(Obj("Menu_KConfig"), 0, 1, 2, 3, 4, 5);
-		GameObject q = Obj("Menu_KConfigQ");
+		Buttons(Menu("Menu_Option_A"), 0, 1, 2, 3);
+		Buttons(Menu("Menu_Option_P"), 0, 1, 2, 3);
+		Buttons(Menu("Menu_KConfig"), 0, 1, 2, 3, 4, 5);
+		GameObject q = Menu("Menu_KConfigQ");
 		Buttons(q, 0, 1);
 		Label("T_Title_0", 0, 1.0f, q);
-		Label("T_Title_0", 0, 1.0f, Obj("Menu_KConfiging"));
-		Buttons(Obj("Menu_Volume"), 0, 1, 2, 3, 4, 5, 6, 7, 8);
-		GameObject st = Obj("Menu_STest");
+		Label("T_Title_0", 0, 1.0f, Menu("Menu_KConfiging"));
+		Buttons(Menu("Menu_Volume"), 0, 1, 2, 3, 4, 5, 6, 7, 8);
+		GameObject st = Menu("Menu_STest");
 		Buttons(st, 0, 1, 2, 3, 4, 5, 6);
 		Label("T_Title_1", -1.8f, 0.6f, st);
 		Label("T_Title_3", -1.8f, 0f, st);
