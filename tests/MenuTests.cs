@@ -95,7 +95,7 @@ public class MenuTests {
 
 	[Fact]
 	public void PadAssignmentRefusesTakenButtonsRightClickSwapsPadsAndButton5RestoresTheDefaults() {
-		var run = new HostRun().Run(Enter + "90 click Button_1\n100 click Button_0\n110 click Button_2\n120 click Button_1\n"
+		var run = new HostRun("KeyConfig_1_7=0").Run(Enter + "90 click Button_1\n100 click Button_0\n110 click Button_2\n120 click Button_1\n"
 			+ "130 press Joystick1Button3\n140 press Joystick1Button3\n150 press X\n160 press Joystick1Button7\n170 press Joystick1Button1\n"
 			+ "180 press Joystick1Button0\n190 click Button_2\n200 clickat 10 10 1", FromTitle);
 		Assert.Equal(new[] { "140 SE play se04 volume 0.75", "150 SE play se04 volume 0.75" }, run.All("^SE play se04 "));
@@ -147,7 +147,7 @@ public class MenuTests {
 		int random = int.Parse(numbers.Last().Split(' ').Last());
 		Assert.StartsWith("170 ", numbers.Last());
 		Assert.InRange(random, 1, 12);
-		Assert.Contains("170 BGM play bgm" + (random - 1).ToString("D2") + " volume 0.5 loop", run.Lines);
+		Assert.Contains(run.Lines, l => l.StartsWith("170 BGM play bgm" + (random - 1).ToString("D2") + " volume 0.5"));   // bgm09 does not loop
 		Assert.Equal(new[] { "100 text T_Title_3 = 00", "180 text T_Title_3 = 34", "200 text T_Title_3 = 00" }, run.All("^text T_Title_3 = "));
 		Assert.Equal(new[] { "190 SE play se34 volume 0.75", "210 SE play se00 volume 0.75" }, run.All("^SE play se(34|00) ").Skip(1));
 		Assert.Contains("220 BGM play bgm00 volume 0.5 loop", run.Lines);
