@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -53,12 +52,10 @@ public class MenuTests {
 
 	[Fact]
 	public void AFileWithTheFirstStageClearedGoesToTheHubAndAnAutosaveToAsdata() {
-		// the hub's own data (stage 24) may not be there yet: then only the load of `game` is checked
-		bool hub = File.Exists(Path.Combine(AppContext.BaseDirectory, "Assets", "Resources", "Stages", "s24.csv"));
 		var run = new HostRun("File_1_AutoSaveF=0", "File_1_Goal=1", "File_2_AutoSaveF=1", "File_2_AS_StageM=2")
-			.Run(Enter + "90 click Button_0\n100 click Button_2\n" + (hub ? "150 dump" : "146 dump"), FromTitle);
+			.Run(Enter + "90 click Button_0\n100 click Button_2\n150 dump", FromTitle);
 		Assert.Equal(146, run.FrameOf("^scene game loaded"));
-		if (hub) { Assert.False(run.Has("^BGM play bgm01 "), "the hub plays stage 23's BGM"); }
+		Assert.Equal(147, run.FrameOf("^BGM play bgm07 "));                       // the hub (h24_0.csv: bgm 7)
 		run.Run(Enter + "90 click Button_0\n100 click Button_4\n147 dump", FromTitle);
 		Assert.Equal(146, run.FrameOf("^scene asdata loaded empty"));
 		Assert.False(run.Has("^scene game loaded"));
