@@ -28,7 +28,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		// the host copies the inspector values of built-in components through this when it instantiates
 		internal virtual void CopyFrom(Component src) { }
@@ -65,7 +64,6 @@ namespace UnityEngine {
 			Engine.Register(this);
 		}
 
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) {
 			active = value;

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 
 namespace UnityEngine {
-	public enum RuntimePlatform { WindowsPlayer, LinuxPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { WindowsPlayer, Android, IPhonePlayer }
 
 	public static class Application {
 		public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.WindowsPlayer;
