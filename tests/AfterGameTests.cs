@@ -1,14 +1,11 @@
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
 // After the game: game over and staff roll (JOBS 22-23)
 public class AfterGameTests {
 	// title -> file 1 -> stage 23; right + a jump over the wall lands in the pit: a miss
-	const string LoseStage23 = "5 press Return\n100 click Button_0\n110 click Button_0\n190 press RightArrow 300\n320 press C 25\n";
-
-	static int[] Frames(HostRun run, string text) {
-		return run.Lines.Where(l => l.Contains(text)).Select(l => int.Parse(l.Split(' ')[0])).ToArray();
-	}
+	const string LoseStage23 = HostRun.ToGame + "190 press RightArrow 300\n320 press C 25\n";
 
 	[Fact]
 	public void LosingTheLastLifeShowsGameOverAndButton0ContinuesTheLostStageFromAnAutosave() {
@@ -22,8 +19,8 @@ public class AfterGameTests {
 		Assert.Equal(3, s["File_0_FullPack"]);       // more than one full pack is kept
 		Assert.Equal(0, s["File_0_AS_StageM"]);      // group 0: stage 23
 		Assert.Equal(48, s["File_0_AS_Life_0"]);
-		Assert.Equal(new[] { 156, 700 + 46 }, Frames(run, " scene game loaded"));
-		Assert.Equal(new[] { 157, 747 }, Frames(run, " BGM play bgm01 "));   // stage 23 area 0 again
+		Assert.Equal(new List<int> { 156, 700 + 46 }, run.Frames("^scene game loaded"));
+		Assert.Equal(new List<int> { 157, 747 }, run.Frames("^BGM play bgm01 "));   // stage 23 area 0 again
 		Assert.NotNull(run.Dump(760, "My_1P(Clone)"));
 	}
 

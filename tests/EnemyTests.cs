@@ -31,12 +31,6 @@ public class EnemyTests {
 		string l = Enemies(run, frame).FirstOrDefault(e => Sprite(e).StartsWith("en00_"));
 		return l == null ? null : X(l) - run.Pos(frame, "BGParent_Main").x;
 	}
-	static int LastFrame(HostRun run, string pattern) {
-		return run.Lines.Where(l => Regex.IsMatch(l.Substring(l.IndexOf(' ') + 1), pattern)).Select(l => int.Parse(l.Split(' ')[0])).DefaultIfEmpty(-1).Last();
-	}
-	static List<int> SceneLoads(HostRun run, string scene) {
-		return run.Lines.Where(l => l.EndsWith(" scene " + scene + " loaded")).Select(l => int.Parse(l.Split(' ')[0])).ToList();
-	}
 
 	[Fact]
 	public void AnEnemyAheadAppearsWalksAtThePlayerHurtsHimExplodesUnderShotsAndReturnsOnlyAfterItsDelay() {
@@ -79,7 +73,7 @@ public class EnemyTests {
 				+ Lines($"{l + 60} dump", $"{l + 300} press LeftArrow 30", $"{l + 610 + 300} press LeftArrow 30")
 				+ Every(b + 10, b + 600, 12, "press X") + Lines($"{b + 100} dump", $"{b + 600} dump"),
 				"--scene", "title");
-			var loads = SceneLoads(run, "game");
+			var loads = run.Frames("^scene game loaded$");
 			Assert.True(loads.Count == 4 && loads[3] <= b, "group " + g + ": " + string.Join(" ", loads));
 			Assert.Contains("enabled True", run.Dump(b + 100, "Life_2"));
 			Assert.Contains(Enemies(run, b + 100), e => Sprite(e).StartsWith(bosses[g - 1]));
@@ -119,7 +113,7 @@ public class EnemyTests {
 		var run = new HostRun("File_0_Goal=1").Run(Teleport(1)
 			+ Lines("380 press LeftArrow 30", "725 dump", "730 press RightArrow 66", "800 dump", "830 dump"),
 			"--scene", "title");
-		Assert.Equal(new List<int> { 156, 338, 690 }, SceneLoads(run, "game"));
+		Assert.Equal(new List<int> { 156, 338, 690 }, run.Frames("^scene game loaded$"));
 		float y0 = run.Pos(725, "My_1P(Clone)").y, y1 = run.Pos(800, "My_1P(Clone)").y, y2 = run.Pos(830, "My_1P(Clone)").y;
 		Assert.True(y0 < y1 && y1 < y2, $"the player rises with the lift: {y0} {y1} {y2}");
 		Assert.False(run.Has("^SE play se16 "));
@@ -139,13 +133,13 @@ public class EnemyTests {
 		Assert.Contains("enabled True", run.Dump(b, "Life_2"));
 		int beaten = run.FrameOf("^SE play se29 ");
 		Assert.True(beaten > b, "the boss is beaten");
-		int jingle = LastFrame(run, "^BGM play bgm09 ");
+		int jingle = run.Frames("^BGM play bgm09 ").DefaultIfEmpty(-1).Last();
 		Assert.True(jingle > beaten, "the clear jingle after the boss");
-		Assert.Contains(run.Lines, l => l.EndsWith(" settings saved") && int.Parse(l.Split(' ')[0]) > jingle);
+		Assert.Contains(run.Frames("^settings saved$"), f => f > jingle);
 		Assert.Equal(69, run.Settings()["File_0_Goal"]);                          // group 2 marked cleared
 		Assert.Equal(0, run.Settings()["File_0_AutoSaveF"]);
-		Assert.True(SceneLoads(run, "game").Last() > jingle, "back to the hub");
-		Assert.Contains(run.Lines, l => l.Contains(" BGM play bgm07 ") && int.Parse(l.Split(' ')[0]) > jingle);   // the hub's
+		Assert.True(run.Frames("^scene game loaded$").Last() > jingle, "back to the hub");
+		Assert.Contains(run.Frames("^BGM play bgm07 "), f => f > jingle);   // the hub's
 	}
 
 	[Fact]
@@ -158,15 +152,15 @@ public class EnemyTests {
 		Assert.StartsWith("RGBA(0, 0.8, 0, ", Color(g1));
 		Assert.StartsWith("RGBA(1, 0.5, 0, ", Color(g2));
 		Assert.Equal("ef03_1", Sprite(g1));                                         // stood on
-		Assert.Equal(308, LastFrame(run, "^SE play se34 "));
-		Assert.Equal(new List<int> { 156, 338 }, SceneLoads(run, "game"));
+		Assert.Equal(308, run.Frames("^SE play se34 ").DefaultIfEmpty(-1).Last());
+		Assert.Equal(new List<int> { 156, 338 }, run.Frames("^scene game loaded$"));
 		Assert.True(run.FrameOf("^BGM play bgm02 ") > 338, "stage 0's BGM");
 	}
 
 	[Fact]
 	public void TheFarLeftTeleporterGoesToTheTitle() {
 		var run = new HostRun("File_0_Goal=1").Run(ToGame + Lines("230 press LeftArrow 58", "310 press C", "360 dump"), "--scene", "title");
-		Assert.Equal(310, LastFrame(run, "^SE play se34 "));
-		Assert.Equal(new List<int> { 0, 340 }, SceneLoads(run, "title"));
+		Assert.Equal(310, run.Frames("^SE play se34 ").DefaultIfEmpty(-1).Last());
+		Assert.Equal(new List<int> { 0, 340 }, run.Frames("^scene title loaded$"));
 	}
 }

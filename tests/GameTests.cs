@@ -45,7 +45,7 @@ public class GameTests {
 		string shots = string.Concat(Enumerable.Range(0, 12).Select(i => (200 + i * 8) + " press X\n"));
 		var run = new HostRun("File_0_Goal=2").Run(ToGame + shots + "250 dump\n"
 			+ "330 press Z 10\n333 press RightArrow\n341 press X\n345 dump\n360 press Z 10\n363 press UpArrow\n375 dump", "--scene", "title");
-		Assert.Equal(5, run.All("^SE play se10").Count(l => int.Parse(l.Split(' ')[0]) < 258));
+		Assert.Equal(5, run.Frames("^SE play se10").Count(f => f < 258));
 		Assert.Equal(5, Count(run, 250, "Enemy(Clone)"));
 		Assert.Equal(48, run.Width(250, "Weapon_0"));                            // weapon 0 uses no energy
 		Assert.Equal(333, run.FrameOf("^SE play se19"));
@@ -94,7 +94,7 @@ public class GameTests {
 		var run = new HostRun("File_0_Zanki=2").Run(ToGame + toPit + "900 press Return\n901 dump", "--scene", "title");
 		int miss = run.FrameOf("^SE play se16");
 		Assert.True(miss > 245);
-		Assert.InRange(run.All("^scene game loaded").Select(l => int.Parse(l.Split(' ')[0])).Last() - miss, 180, 240);
+		Assert.InRange(run.Frames("^scene game loaded").Last() - miss, 180, 240);
 		Assert.Contains("sprite stchr_7 ", run.Dump(901, "Zanki"));               // 1 life left
 		var last = new HostRun("File_0_Zanki=1").Run(ToGame + toPit + "900 dump", "--scene", "title");
 		Assert.True(last.FrameOf("^scene over loaded") > 0);
@@ -126,7 +126,7 @@ public class GameTests {
 		var run = new HostRun("File_0_Goal=3", "File_0_AutoSaveF=1").Run(Teleport(1) + retire + "520 dump", "--scene", "title");
 		Assert.Equal(430, run.FrameOf("^SE play se03"));
 		Assert.Equal(3, run.All("^scene game loaded").Count);
-		Assert.Contains(run.All("^BGM play bgm07 "), l => int.Parse(l.Split(' ')[0]) > 430);   // back in the hub (h24_0: bgm 7)
+		Assert.Contains(run.Frames("^BGM play bgm07 "), f => f > 430);   // back in the hub (h24_0: bgm 7)
 		Assert.Equal(0, run.Settings()["File_0_AutoSaveF"]);
 		Assert.Equal(3, run.Settings()["File_0_Goal"]);
 		var uncleared = new HostRun().Run(ToGame + retire.Replace("400 ", "200 ").Replace("410 ", "210 ").Replace("415 ", "215 ")
@@ -139,7 +139,7 @@ public class GameTests {
 	public void AutoScrollMovesTheViewByItselfAndAPlayerLeftBehindMisses() {
 		// group 2: stage 3's goal (x 1, behind the start) leads to stage 4, which scrolls right by itself
 		var run = new HostRun("File_0_Goal=1").Run(Teleport(2) + "430 press LeftArrow 30\n800 dump\n900 dump\n1400 dump", "--scene", "title");
-		Assert.Equal(740, run.All("^scene game loaded").Select(l => int.Parse(l.Split(' ')[0])).ElementAt(2));
+		Assert.Equal(740, run.Frames("^scene game loaded")[2]);
 		Assert.Equal(-0.5f, run.Pos(900, "BGParent_Main").x - run.Pos(800, "BGParent_Main").x, 3);   // 0.5 px a frame
 		Assert.True(run.Pos(900, "My_1P(Clone)").x < run.Pos(800, "My_1P(Clone)").x);              // left behind
 		Assert.InRange(run.FrameOf("^SE play se16"), 1000, 1300);

@@ -57,6 +57,8 @@ public sealed class HostRun {
 		return Lines.Where(l => Regex.IsMatch(l.Substring(l.IndexOf(' ') + 1), pattern)).ToList();
 	}
 	public bool Has(string pattern) { return All(pattern).Count > 0; }
+	// the frames of the lines that match
+	public List<int> Frames(string pattern) { return All(pattern).Select(FrameOfLine).ToList(); }
 	// the frame of the first line that matches, -1 when none
 	public int FrameOf(string pattern) {
 		string l = All(pattern).FirstOrDefault();
