@@ -19,7 +19,7 @@ public class EnemyTests {
 	}
 
 	static List<string> Enemies(HostRun run, int frame) {
-		return run.Lines.Where(l => l.StartsWith(frame + " dump Enemy(Clone) ")).ToList();
+		return run.Dumps(frame, "Enemy(Clone)");
 	}
 	static string Sprite(string dumpLine) { return Regex.Match(dumpLine, @" sprite (\S+) ").Groups[1].Value; }
 	static string Color(string dumpLine) { return Regex.Match(dumpLine, @" color (RGBA\([^)]*\))").Groups[1].Value; }

@@ -8,10 +8,6 @@ public class GameTests {
 	// from the start: right held, jump over the wall and over the pit, into the exit (area 1 at about 560)
 	const string ToArea1 = "190 press RightArrow 380\n320 press C 25\n420 press C 25\n";
 
-	static int Count(HostRun run, int frame, string name) {
-		return run.Lines.Count(l => l.StartsWith(frame + " dump " + name + " "));
-	}
-
 	[Fact]
 	public void StageStartShowsStage23FromItsFilesAndPlayStartsWhenTheFadeInEnds() {
 		var run = new HostRun().Run(ToGame + "170 press RightArrow 10\n185 dump\n186 dump\n200 press RightArrow 4\n204 dump", "--scene", "title");
@@ -46,7 +42,7 @@ public class GameTests {
 		var run = new HostRun("File_0_Goal=2").Run(ToGame + shots + "250 dump\n"
 			+ "330 press Z 10\n333 press RightArrow\n341 press X\n345 dump\n360 press Z 10\n363 press UpArrow\n375 dump", "--scene", "title");
 		Assert.Equal(5, run.Frames("^SE play se10").Count(f => f < 258));
-		Assert.Equal(5, Count(run, 250, "Enemy(Clone)"));
+		Assert.Equal(5, run.Dumps(250, "Enemy(Clone)").Count);
 		Assert.Equal(48, run.Width(250, "Weapon_0"));                            // weapon 0 uses no energy
 		Assert.Equal(333, run.FrameOf("^SE play se19"));
 		Assert.Contains("color RGBA(1, 1, 0, 1)", run.Dump(345, "Weapon_0"));    // weapon 1 (yellow)

@@ -65,10 +65,11 @@ public sealed class HostRun {
 		return l == null ? -1 : FrameOfLine(l);
 	}
 
-	// an object's line in the dump taken at that frame
-	public string Dump(int frame, string name) {
-		return Lines.FirstOrDefault(l => FrameOfLine(l) == frame && l.Contains(" dump " + name + " "));
+	// the lines of the objects of that name in the dump taken at that frame
+	public List<string> Dumps(int frame, string name) {
+		return Lines.Where(l => l.StartsWith(frame + " dump " + name + " ")).ToList();
 	}
+	public string Dump(int frame, string name) { return Dumps(frame, name).FirstOrDefault(); }
 	// its world position in that dump
 	public (float x, float y) Pos(int frame, string name) {
 		Match m = Regex.Match(Dump(frame, name) ?? "", @" pos \(([-\d.]+), ([-\d.]+)\)");
