@@ -57,7 +57,7 @@ namespace UnityEngine {
 		// Awake for the scripts of objects that entered the scene active
 		internal static void AwakeTree(GameObject root) {
 			foreach (GameObject go in Tree(root).ToArray()) {
-				if (!go.activeInHierarchy || !objects.Contains(go)) { continue; }
+				if (!go.activeInHierarchy) { continue; }
 				foreach (Component c in go.components.ToArray()) {
 					if (c is MonoBehaviour mb && !mb.awoken) { mb.awoken = true; Call(mb, "Awake"); }
 				}
@@ -65,7 +65,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Destroy(Object o) {
-			GameObject go = o is Component c ? c.gameObject : o as GameObject;
+			GameObject go = Object.Owner(o);
 			if (go != null && !toDestroy.Contains(go)) { toDestroy.Add(go); }
 		}
 

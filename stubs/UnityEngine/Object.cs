@@ -19,9 +19,11 @@ namespace UnityEngine {
 
 		public static void Destroy(Object o) { Engine.Destroy(o); }
 		public static void DontDestroyOnLoad(Object o) {
-			GameObject go = o is Component c ? c.gameObject : o as GameObject;
+			GameObject go = Owner(o);
 			if (go) { go.transform.root.gameObject.keep = true; }
 		}
+		// the object itself, or the object a component is on
+		internal static GameObject Owner(Object o) { return o is Component c ? c.gameObject : o as GameObject; }
 		public static T Instantiate<T>(T original) where T : Object { return (T)(Object)Engine.Instantiate((GameObject)(Object)original); }
 	}
 
