@@ -143,6 +143,20 @@ public class EnemyTests {
 	}
 
 	[Fact]
+	public void ABeatenBossesCoreFadesOutWithIt() {
+		// group 5: stage 14's boss (23) loads at 1308; weapon 6, walk past its shield while it is open, then jump and shoot
+		int b = Loaded(5) + 740;
+		var run = new HostRun("File_0_Goal=127").Run(Teleport(5)
+			+ Lines($"{Loaded(5) + 40} press LeftArrow 30", $"{Loaded(5) + 390} press LeftArrow 30", $"{b} press Z 6",
+				$"{b + 2} press LeftArrow 1", $"{b + 32} press RightArrow 108", $"{b + 642} dump")
+			+ Every(b + 142, b + 500, 30, "press C 20") + Every(b + 150, b + 500, 30, "press X"),
+			"--scene", "title");
+		Assert.InRange(run.FrameOf("^SE play se29 "), b, b + 500);
+		var es = Enemies(run, b + 642);
+		Assert.Equal(Color(es.Single(e => Sprite(e).StartsWith("bo04_"))), Color(es.Single(e => Sprite(e).StartsWith("bc03_"))));
+	}
+
+	[Fact]
 	public void AGroupTeleporterShowsWhetherTheGroupIsClearedAndWarpsToItsFirstStage() {
 		// goals 0 and 2: group 1 is not cleared (green), group 2 is (orange)
 		var run = new HostRun("File_0_Goal=5").Run(Teleport(1) + Lines("300 dump", "400 dump"), "--scene", "title");

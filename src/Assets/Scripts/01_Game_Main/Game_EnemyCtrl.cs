@@ -2826,6 +2826,7 @@ public class Game_EnemyCtrl : MonoBehaviour{
             enSR.sprite = Chr[anic];
             enSR.flipX = false;
             enSR.flipY = false;
+            enSR.color = enp.GetComponent<SpriteRenderer>().color;
         }
         if(enp.GetComponent<Game_EnemyCtrl>().GetDie()){
             endie = true;
