@@ -144,7 +144,7 @@ public class EnemyTests {
 
 	[Fact]
 	public void ABeatenBossesCoreFadesOutWithIt() {
-		// group 5: stage 14's boss (23) loads at 1308; weapon 6, walk past its shield while it is open, then jump and shoot
+		// group 5: stage 14 (boss 23) loads at 1268 and is set up by 1308; weapon 6, walk past its shield while it is open, then jump and shoot
 		int b = Loaded(5) + 740;
 		var run = new HostRun("File_0_Goal=127").Run(Teleport(5)
 			+ Lines($"{Loaded(5) + 40} press LeftArrow 30", $"{Loaded(5) + 390} press LeftArrow 30", $"{b} press Z 6",
