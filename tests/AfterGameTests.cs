@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// After the game: game over and staff roll (JOBS 22-23)
+// After the game: game over and staff roll
 public class AfterGameTests {
 	// title -> file 1 -> stage 23; right + a jump over the wall lands in the pit: a miss
 	const string LoseStage23 = HostRun.ToGame + "190 press RightArrow 300\n320 press C 25\n";

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static HostRun;
 
-// Enemies, items, lifts, bosses and the hub's teleporters (JOBS 14, 18, 20), played through the host on the
+// Enemies, items, lifts, bosses and the hub's teleporters, played through the host on the
 // stage data in Resources/Stages: the hub (24) starts at x 8 with the teleporters of the title at x 2 and of
 // group g at x 6g+8; each group's stages have their goal tile at x 1, behind the start (x 3, facing right).
 public class EnemyTests {

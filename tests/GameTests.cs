@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 using static HostRun;
 
-// The game scene (JOBS 11-13, 15-19), reached as a player does: title, files, file 1 (stage 23 for a new file).
+// The game scene, reached as a player does: title, files, file 1 (stage 23 for a new file).
 // Stage 23 area 0: start at tile (2, 7) facing right, a wall at tile 16, a pit at tiles 24-25, the exit at 36.
 public class GameTests {
 	// from the start: right held, jump over the wall and over the pit, into the exit (area 1 at about 560)

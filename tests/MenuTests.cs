@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// The menus (JOBS 4-10), reached as a player does: the title, Enter, the menus load at frame 80.
+// The menus, reached as a player does: the title, Enter, the menus load at frame 80.
 public class MenuTests {
 	const string Enter = "5 press Return\n";
 	static readonly string[] FromTitle = { "--scene", "title" };

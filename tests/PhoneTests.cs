@@ -1,6 +1,6 @@
 using Xunit;
 
-// Phones, with --platform Android (JOBS 21)
+// Phones, with --platform Android
 public class PhoneTests {
 	[Fact]
 	public void OnPhonesTheTitleAsksForATapAndTheOnScreenButtonsDriveThePlayer() {

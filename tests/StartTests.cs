@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// Start-up and title (JOBS 1-3)
+// Start-up and title
 public class StartTests {
 	static string Alpha(HostRun run, int frame) {
 		return System.Text.RegularExpressions.Regex.Match(run.Dump(frame, "FadeChange"), @"color RGBA\([^,]+, [^,]+, [^,]+, ([\d.]+)\)").Groups[1].Value;
