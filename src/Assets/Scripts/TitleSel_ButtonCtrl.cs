@@ -31,10 +31,10 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 		menuGO [6] = GameObject.Find ("Menu_KConfiging");
 		menuGO [7] = GameObject.Find ("Menu_Volume");
 		menuGO [8] = GameObject.Find ("Menu_STest");
-		grapSR = (SpriteRenderer)menuGO[0].transform.Find ("Menu_B").Find ("Menu_G").GetComponent<SpriteRenderer> ();
+		grapSR = menuGO[0].transform.Find ("Menu_B").Find ("Menu_G").GetComponent<SpriteRenderer> ();
 		soundM = GameObject.Find ("SoundManager").GetComponent<SoundManager> ();
 		if (soundM.bgmCheck () == false) {
-			soundM.bgmPlay (0, 0.25f * (float)Title_ButtonCtrl.bgmvol);
+			soundM.bgmPlay (0, 0.25f * Title_ButtonCtrl.bgmvol);
 		}
 		grc = 0;
 		bgmtrack = 0;
@@ -56,9 +56,9 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 			grc++;
 			if (grc >= 1800) {
 				if (grc == 1800) {
-					soundM.sePlay (33, 0.375f * (float)Title_ButtonCtrl.sevol);
+					soundM.sePlay (33, 0.375f * Title_ButtonCtrl.sevol);
 				}
-				grapSR.sprite = grapChr [Mathf.FloorToInt ((float)((grc - 1800) / 4)) % 4 + 1];
+				grapSR.sprite = grapChr [Mathf.FloorToInt ((grc - 1800) / 4) % 4 + 1];
 			}
 		} else {
 			if (grc > 0) {
@@ -81,33 +81,33 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								}
 							}
 							if (sounda == -1) {
-								soundM.sePlay (4, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (4, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							}
 							switch (menun [2]) {
 							case 0:
-								soundM.sePlay (2, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (2, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							case 1:
-								soundM.sePlay (8, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (8, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							case 2:
-								soundM.sePlay (17, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (17, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							case 3:
-								soundM.sePlay (18, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (18, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							case 4:
-								soundM.sePlay (7, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (7, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							case 5:
-								soundM.sePlay (10, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (10, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							case 6:
-								soundM.sePlay (19, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (19, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							case 7:
-								soundM.sePlay (5, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (5, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							}
 							Title_ButtonCtrl.keyconf [menun [1], menun [2]] = sounda;
@@ -138,20 +138,20 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								}
 							}
 							if (sounda == -1) {
-								soundM.sePlay (4, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (4, 0.375f * Title_ButtonCtrl.sevol);
 							} else {
 								switch (menun [2]) {
 								case 0:
-									soundM.sePlay (7, 0.375f * (float)Title_ButtonCtrl.sevol);
+									soundM.sePlay (7, 0.375f * Title_ButtonCtrl.sevol);
 									break;
 								case 1:
-									soundM.sePlay (10, 0.375f * (float)Title_ButtonCtrl.sevol);
+									soundM.sePlay (10, 0.375f * Title_ButtonCtrl.sevol);
 									break;
 								case 2:
-									soundM.sePlay (19, 0.375f * (float)Title_ButtonCtrl.sevol);
+									soundM.sePlay (19, 0.375f * Title_ButtonCtrl.sevol);
 									break;
 								case 3:
-									soundM.sePlay (5, 0.375f * (float)Title_ButtonCtrl.sevol);
+									soundM.sePlay (5, 0.375f * Title_ButtonCtrl.sevol);
 									break;
 								}
 								Title_ButtonCtrl.padconf [menun [1] - 2, menun [2]] = sounda;
@@ -172,16 +172,16 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 			} else {
 				if (Input.GetMouseButtonDown (0) || SelectCircleCtrl.GetSelectCircleDown (0)) {
 					if (Input.GetMouseButtonDown (0)) {
-						tp = (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+						tp = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 					} else {
-						tp = (Vector2)SelectCircleCtrl.SelectCirclePosition ();
+						tp = SelectCircleCtrl.SelectCirclePosition ();
 					}
 					col = Physics2D.OverlapPoint (tp, ckLM);
 					if (col != null) {
 						if (col.gameObject.tag == "Button_0") {
 							switch (menun [0]) {
 							case 0:
-								soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (1, 0, 0);
 								break;
 							case 1:
@@ -189,20 +189,20 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								break;
 							case 2:
 							case 3:
-								soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (4, 0, 0);
 								break;
 							case 4:
-								soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (5, 0, 0);
 								break;
 							case 5:
-								soundM.sePlay (3, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (3, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (4, 0, 0);
 								break;
 							case 7:
 								Title_ButtonCtrl.bgmvol = 0;
-								soundM.bgmVolC (0.25f * (float)Title_ButtonCtrl.bgmvol);
+								soundM.bgmVolC (0.25f * Title_ButtonCtrl.bgmvol);
 								break;
 							case 8:
 								bgmtrack = (bgmtrack + 12) % 13;
@@ -212,7 +212,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 						} else if (col.gameObject.tag == "Button_1") {
 							switch (menun [0]) {
 							case 0:
-								soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 								if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
 									ChangeMenu (2, 0, 0);
 								} else {
@@ -225,20 +225,20 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								break;
 							case 2:
 							case 3:
-								soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (7, 0, 0);
 								break;
 							case 4:
-								soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (5, 1, 0);
 								break;
 							case 5:
-								soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (6, menun [1], 0);
 								break;
 							case 7:
 								Title_ButtonCtrl.bgmvol = 1;
-								soundM.bgmVolC (0.25f * (float)Title_ButtonCtrl.bgmvol);
+								soundM.bgmVolC (0.25f * Title_ButtonCtrl.bgmvol);
 								break;
 							case 8:
 								bgmtrack = (bgmtrack + 1) % 13;
@@ -248,7 +248,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 						} else if (col.gameObject.tag == "Button_2") {
 							switch (menun [0]) {
 							case 0:
-								soundM.sePlay (3, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (3, 0.375f * Title_ButtonCtrl.sevol);
 								pbn = 1;
 								break;
 							case 1:
@@ -257,22 +257,22 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 							case 2:
 							case 3:
 								soundM.bgmStop ();
-								soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (8, 0, 0);
 								break;
 							case 4:
-								soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (5, 2, 0);
 								break;
 							case 7:
 								Title_ButtonCtrl.bgmvol = 2;
-								soundM.bgmVolC (0.25f * (float)Title_ButtonCtrl.bgmvol);
+								soundM.bgmVolC (0.25f * Title_ButtonCtrl.bgmvol);
 								break;
 							case 8:
 								if (bgmtrack == 0) {
 									soundM.bgmStop ();
 								} else {
-									soundM.bgmPlay (bgmtrack - 1, 0.25f * (float)Title_ButtonCtrl.bgmvol);
+									soundM.bgmPlay (bgmtrack - 1, 0.25f * Title_ButtonCtrl.bgmvol);
 								}
 								break;
 							}
@@ -284,16 +284,16 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								break;
 							case 2:
 							case 3:
-								soundM.sePlay (3, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (3, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (0, 0, 0);
 								break;
 							case 4:
-								soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (5, 3, 0);
 								break;
 							case 7:
 								Title_ButtonCtrl.bgmvol = 3;
-								soundM.bgmVolC (0.25f * (float)Title_ButtonCtrl.bgmvol);
+								soundM.bgmVolC (0.25f * Title_ButtonCtrl.bgmvol);
 								break;
 							case 8:
 								setrack = (setrack + 34) % 35;
@@ -306,7 +306,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								SelectFile (2);
 								break;
 							case 4:
-								soundM.sePlay (3, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (3, 0.375f * Title_ButtonCtrl.sevol);
 								if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
 									ChangeMenu (2, 0, 0);
 								} else {
@@ -315,7 +315,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								break;
 							case 7:
 								Title_ButtonCtrl.sevol = 0;
-								soundM.sePlay (0, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (0, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							case 8:
 								setrack = (setrack + 1) % 35;
@@ -329,7 +329,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								delt = 0;
 								break;
 							case 4:
-								soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 								Title_ButtonCtrl.keyconf = new int[,] { 
 									{ 96, 30, 62, 82, 20, 99, 101, 80 }, 
 									{ 51, 45, 47, 49, 46, 44, 48, 52 }
@@ -350,10 +350,10 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								break;
 							case 7:
 								Title_ButtonCtrl.sevol = 1;
-								soundM.sePlay (0, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (0, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							case 8:
-								soundM.sePlay (setrack, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (setrack, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							}
 						} else if (col.gameObject.tag == "Button_6") {
@@ -363,11 +363,11 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								break;
 							case 7:
 								Title_ButtonCtrl.sevol = 2;
-								soundM.sePlay (0, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (0, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							case 8:
-								soundM.bgmPlay (0, 0.25f * (float)Title_ButtonCtrl.bgmvol);
-								soundM.sePlay (3, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.bgmPlay (0, 0.25f * Title_ButtonCtrl.bgmvol);
+								soundM.sePlay (3, 0.375f * Title_ButtonCtrl.sevol);
 								if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
 									ChangeMenu (2, 0, 0);
 								} else {
@@ -383,17 +383,17 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								break;
 							case 7:
 								Title_ButtonCtrl.sevol = 3;
-								soundM.sePlay (0, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (0, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							}
 						} else if (col.gameObject.tag == "Button_8") {
 							switch (menun [0]) {
 							case 1:
-								soundM.sePlay (3, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (3, 0.375f * Title_ButtonCtrl.sevol);
 								ChangeMenu (0, 0, 0);
 								break;
 							case 7:
-								soundM.sePlay (3, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (3, 0.375f * Title_ButtonCtrl.sevol);
 								PlayerPrefs.SetInt ("BGMVolume", Title_ButtonCtrl.bgmvol);
 								PlayerPrefs.SetInt ("SEVolume", Title_ButtonCtrl.sevol);
 								PlayerPrefs.Save ();
@@ -409,7 +409,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 				} else if (Input.GetMouseButtonDown (1) || SelectCircleCtrl.GetSelectCircleDown (1)) {
 					if (menun [0] == 5) {
 						if (menun [1] == 2) {
-							soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+							soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 							for (i = 0; i < 4; i++) {
 								Title_ButtonCtrl.padconf [0, i] = (Title_ButtonCtrl.padconf [0, i] + 20) % 40;
 							}
@@ -419,7 +419,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 							PlayerPrefs.Save ();
 							ChangeMenu (5, 2, 0);
 						} else if (menun [1] == 3) {
-							soundM.sePlay (1, 0.375f * (float)Title_ButtonCtrl.sevol);
+							soundM.sePlay (1, 0.375f * Title_ButtonCtrl.sevol);
 							for (i = 0; i < 4; i++) {
 								Title_ButtonCtrl.padconf [1, i] = (Title_ButtonCtrl.padconf [1, i] + 20) % 40;
 							}
@@ -431,9 +431,9 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 						}
 					} else if (menun [0] == 8) {
 						if (Input.GetMouseButtonDown (1)) {
-							tp = (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+							tp = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 						} else {
-							tp = (Vector2)SelectCircleCtrl.SelectCirclePosition ();
+							tp = SelectCircleCtrl.SelectCirclePosition ();
 						}
 						col = Physics2D.OverlapPoint (tp, ckLM);
 						if (col != null) {
@@ -443,12 +443,12 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								if (bgmtrack == 0) {
 									soundM.bgmStop ();
 								} else {
-									soundM.bgmPlay (bgmtrack - 1, 0.25f * (float)Title_ButtonCtrl.bgmvol);
+									soundM.bgmPlay (bgmtrack - 1, 0.25f * Title_ButtonCtrl.bgmvol);
 								}
 							} else if (col.gameObject.tag == "Button_5") {
 								setrack = Random.Range (0, 35);
 								GameObject.Find ("T_Title_3").GetComponent<Text> ().text = setrack.ToString ("D2");
-								soundM.sePlay (setrack, 0.375f * (float)Title_ButtonCtrl.sevol);
+								soundM.sePlay (setrack, 0.375f * Title_ButtonCtrl.sevol);
 							}
 						}
 					}
@@ -457,9 +457,9 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 					if (deln != -1) {
 						if (Input.GetMouseButton (0) || SelectCircleCtrl.GetSelectCircle (0)) {
 							if (Input.GetMouseButton (0)) {
-								tp = (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+								tp = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 							} else {
-								tp = (Vector2)SelectCircleCtrl.SelectCirclePosition ();
+								tp = SelectCircleCtrl.SelectCirclePosition ();
 							}
 							col = Physics2D.OverlapPoint (tp, ckLM);
 							if (col != null) {
@@ -471,9 +471,9 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 										delt = 0;
 										ChangeMenu (1, 0, 0);
 									} else if (delt % 60 == 1) {
-										soundM.sePlay (0, 0.375f * (float)Title_ButtonCtrl.sevol);
+										soundM.sePlay (0, 0.375f * Title_ButtonCtrl.sevol);
 									} else if (delt % 15 == 1) {
-										soundM.sePlay (0, 0.125f * (float)Title_ButtonCtrl.sevol);
+										soundM.sePlay (0, 0.125f * Title_ButtonCtrl.sevol);
 									}
 								}
 							} else {
@@ -533,23 +533,23 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 			for (i = 0; i < 4; i++) {
 				numf [0] = PlayerPrefs.GetInt ("File_" + i + "_AutoSaveF", -1);
 				if (numf [0] == -1) {
-					((Text)menuGO [numa].transform.Find ("Menu_Canvas").transform.Find ("T_Button_" + (i * 2)).GetComponent<Text> ()).text = "[" + (i + 1) + "] 始めから";
+					menuGO [numa].transform.Find ("Menu_Canvas").transform.Find ("T_Button_" + (i * 2)).GetComponent<Text> ().text = "[" + (i + 1) + "] 始めから";
 				} else {
-					if (Mathf.FloorToInt ((float)(PlayerPrefs.GetInt ("File_" + i + "_Goal", 0) / (int)Mathf.Pow (2, 7))) % 2 == 1) {
-						((Text)menuGO [numa].transform.Find ("Menu_Canvas").transform.Find ("T_Button_" + (i * 2)).GetComponent<Text> ()).text = "[" + (i + 1) + "] 全クリア";
+					if (Mathf.FloorToInt (PlayerPrefs.GetInt ("File_" + i + "_Goal", 0) / (int)Mathf.Pow (2, 7)) % 2 == 1) {
+						menuGO [numa].transform.Find ("Menu_Canvas").transform.Find ("T_Button_" + (i * 2)).GetComponent<Text> ().text = "[" + (i + 1) + "] 全クリア";
 					} else if (numf [0] == 0) {
 						numf [1] = PlayerPrefs.GetInt ("File_" + i + "_Goal", 0);
 						numf [2] = 0;
 						for (j = 0; j < 8; j++) {
-							if (Mathf.FloorToInt ((float)(numf [1] / (int)Mathf.Pow (2, (float)j))) % 2 == 1) {
+							if (Mathf.FloorToInt (numf [1] / (int)Mathf.Pow (2, j)) % 2 == 1) {
 								numf [2]++;
 							}
 						}
-						((Text)menuGO [numa].transform.Find ("Menu_Canvas").transform.Find ("T_Button_" + (i * 2)).GetComponent<Text> ()).text = "[" + (i + 1) + "] 面選 " + numf [2] + "/8";
+						menuGO [numa].transform.Find ("Menu_Canvas").transform.Find ("T_Button_" + (i * 2)).GetComponent<Text> ().text = "[" + (i + 1) + "] 面選 " + numf [2] + "/8";
 					} else {
 						numf [1] = PlayerPrefs.GetInt ("File_" + i + "_AS_StageM", 8);
 						numf [2] = PlayerPrefs.GetInt ("File_" + i + "_AS_AreaM", 0);
-						((Text)menuGO [numa].transform.Find ("Menu_Canvas").transform.Find ("T_Button_" + (i * 2)).GetComponent<Text> ()).text = "[" + (i + 1) + "] 中断 " + numf [1] + "-" + (numf [2] + 1);
+						menuGO [numa].transform.Find ("Menu_Canvas").transform.Find ("T_Button_" + (i * 2)).GetComponent<Text> ().text = "[" + (i + 1) + "] 中断 " + numf [1] + "-" + (numf [2] + 1);
 					}
 				}
 			}
@@ -649,17 +649,17 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 		buf = (PlayerPrefs.GetInt ("File_" + num + "_AutoSaveF", 0) == 1);
 		numa = PlayerPrefs.GetInt ("File_" + num + "_Goal", 0);
 		for (i = 0; i < 8; i++) {
-			Game_WarpJudge.goalf[i] = Mathf.FloorToInt ((float)(numa / (int)Mathf.Pow(2, (float)i))) % 2 == 1;
+			Game_WarpJudge.goalf[i] = Mathf.FloorToInt (numa / (int)Mathf.Pow(2, i)) % 2 == 1;
 		}
-		Game_WarpJudge.zanki = (int)PlayerPrefs.GetInt ("File_" + num + "_Zanki", 5);
-		Game_WarpJudge.fullp = (int)PlayerPrefs.GetInt ("File_" + num + "_FullPack", 1);
+		Game_WarpJudge.zanki = PlayerPrefs.GetInt ("File_" + num + "_Zanki", 5);
+		Game_WarpJudge.fullp = PlayerPrefs.GetInt ("File_" + num + "_FullPack", 1);
 		if (buf) {
-			Game_WarpJudge.stage_m = (int)PlayerPrefs.GetInt ("File_" + num + "_AS_StageM", 8);
-			Game_WarpJudge.area_m = (int)PlayerPrefs.GetInt ("File_" + num + "_AS_AreaM", 0);
+			Game_WarpJudge.stage_m = PlayerPrefs.GetInt ("File_" + num + "_AS_StageM", 8);
+			Game_WarpJudge.area_m = PlayerPrefs.GetInt ("File_" + num + "_AS_AreaM", 0);
 			for (i = 0; i < 2; i++) {
-				Game_WarpJudge.mylife [i] = (int)PlayerPrefs.GetInt ("File_" + num + "_AS_Life_" + i, 48);
+				Game_WarpJudge.mylife [i] = PlayerPrefs.GetInt ("File_" + num + "_AS_Life_" + i, 48);
 				for (j = 0; j < 7; j++) {
-					Game_WarpJudge.mywpne [i, j] = (int)PlayerPrefs.GetInt ("File_" + num + "_AS_WeaponE_" + i + "_" + j, 96);
+					Game_WarpJudge.mywpne [i, j] = PlayerPrefs.GetInt ("File_" + num + "_AS_WeaponE_" + i + "_" + j, 96);
 				}
 			}
 		} else {
@@ -688,7 +688,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 			}
 		}
 		Game_WarpJudge.filen = num;
-		soundM.sePlay (2, 0.375f * (float)Title_ButtonCtrl.sevol);
+		soundM.sePlay (2, 0.375f * Title_ButtonCtrl.sevol);
 		pbn = 0;
 	}
 	private void DeleteFile(int num) {
@@ -715,6 +715,6 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 		PlayerPrefs.DeleteKey ("File_" + num + "_AS_WeaponE_1_5");
 		PlayerPrefs.DeleteKey ("File_" + num + "_AS_WeaponE_1_6");
 		PlayerPrefs.Save ();
-		soundM.sePlay (32, 0.375f * (float)Title_ButtonCtrl.sevol);
+		soundM.sePlay (32, 0.375f * Title_ButtonCtrl.sevol);
 	}
 }
