@@ -23,6 +23,6 @@ public class SoundManager : MonoBehaviour {
 		return bgmSource.isPlaying;
 	}
 	public void sePlay(int track, float vol) {
-		seSource.PlayOneShot(setrack[track], vol * 1.0f);
+		seSource.PlayOneShot(setrack[track], vol);
 	}
 }
