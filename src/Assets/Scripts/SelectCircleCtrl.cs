@@ -50,14 +50,14 @@ public class SelectCircleCtrl : MonoBehaviour {
 	}
 	public static bool GetSelectCircle(int n) {
 		if (cirf) { switch (n) { case 0: return Input.GetKey(KeyCode.Return) || Input.GetKey(KeyCode.JoystickButton0); case 1: return Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift) || Input.GetKey(KeyCode.JoystickButton1); case 2: return Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl) || Input.GetKey(KeyCode.JoystickButton2); default: return false; } }
-		else { return false; };
+		else { return false; }
 	}
 	public static bool GetSelectCircleDown(int n) {
 		if (cirf) { switch (n) { case 0: return Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.JoystickButton0); case 1: return Input.GetKeyDown(KeyCode.LeftShift) || Input.GetKeyDown(KeyCode.RightShift) || Input.GetKeyDown(KeyCode.JoystickButton1); case 2: return Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl) || Input.GetKeyDown(KeyCode.JoystickButton2); default: return false; } }
-		else { return false; };
+		else { return false; }
 	}
 	public static bool GetSelectCircleUp(int n) {
 		if (cirf) { switch (n) { case 0: return Input.GetKeyUp(KeyCode.Return) || Input.GetKeyUp(KeyCode.JoystickButton0); case 1: return Input.GetKeyUp(KeyCode.LeftShift) || Input.GetKeyUp(KeyCode.RightShift) || Input.GetKeyUp(KeyCode.JoystickButton1); case 2: return Input.GetKeyUp(KeyCode.LeftControl) || Input.GetKeyUp(KeyCode.RightControl) || Input.GetKeyUp(KeyCode.JoystickButton2); default: return false; } }
-		else { return false; };
+		else { return false; }
 	}
 }
