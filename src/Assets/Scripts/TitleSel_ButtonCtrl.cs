@@ -51,7 +51,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 	void Update () {
 		int i, j, k;
 
-		int sounda = -1;
+		int keyn = -1;
 		if (menun [0] == 0) {
 			grc++;
 			if (grc >= 1800) {
@@ -73,14 +73,14 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 					case 0:
 					case 1:
 						{
-							sounda = -1;
+							keyn = -1;
 							for (i = 0; i < KeyCodeSetter.b_keyc.Length; i++) {
 								if (Input.GetKeyDown (configKCS.KNumToKey (i))) {
-									sounda = i;
+									keyn = i;
 									break;
 								}
 							}
-							if (sounda == -1) {
+							if (keyn == -1) {
 								soundM.sePlay (4, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							}
@@ -110,7 +110,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 								soundM.sePlay (5, 0.375f * Title_ButtonCtrl.sevol);
 								break;
 							}
-							Title_ButtonCtrl.keyconf [menun [1], menun [2]] = sounda;
+							Title_ButtonCtrl.keyconf [menun [1], menun [2]] = keyn;
 							if (menun [2] == 7) {
 								for (i = 0; i < 8; i++) {
 									PlayerPrefs.SetInt ("KeyConfig_" + menun [1] + "_" + i, Title_ButtonCtrl.keyconf [menun [1], i]);
@@ -125,19 +125,19 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 					case 2:
 					case 3:
 						{
-							sounda = -1;
+							keyn = -1;
 							for (i = 0; i < KeyCodeSetter.b_padc.Length; i++) {
 								if (Input.GetKeyDown (configKCS.PNumToKey (i))) {
-									sounda = i;
+									keyn = i;
 								}
 							}
 							for (i = 0; i < menun [2]; i++) {
-								if (sounda == Title_ButtonCtrl.padconf [menun [1] - 2, i]) {
-									sounda = -1;
+								if (keyn == Title_ButtonCtrl.padconf [menun [1] - 2, i]) {
+									keyn = -1;
 									break;
 								}
 							}
-							if (sounda == -1) {
+							if (keyn == -1) {
 								soundM.sePlay (4, 0.375f * Title_ButtonCtrl.sevol);
 							} else {
 								switch (menun [2]) {
@@ -154,7 +154,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 									soundM.sePlay (5, 0.375f * Title_ButtonCtrl.sevol);
 									break;
 								}
-								Title_ButtonCtrl.padconf [menun [1] - 2, menun [2]] = sounda;
+								Title_ButtonCtrl.padconf [menun [1] - 2, menun [2]] = keyn;
 								if (menun [2] == 3) {
 									for (i = 0; i < 4; i++) {
 										PlayerPrefs.SetInt ("KeyConfig_" + menun [1] + "_" + i, Title_ButtonCtrl.padconf [menun [1] - 2, i]);
