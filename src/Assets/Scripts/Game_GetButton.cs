@@ -52,7 +52,7 @@ public class Game_GetButton : MonoBehaviour {
 				ity = Input.touches[i].position.y;
 
 
-				tp = (Vector2)Camera.main.ScreenToWorldPoint(new Vector3(itx, ity, 0f));
+				tp = Camera.main.ScreenToWorldPoint(new Vector3(itx, ity, 0f));
 
 				col = Physics2D.OverlapPoint(tp, ckLM[0]);
 				if (col != null) {
