@@ -645,15 +645,15 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 		int[] numd = new int[]{ 0, 0, 0, 1, 0, 1 };
 		int i,j;
 		int numa = 0;
-		bool buf = false;
-		buf = (PlayerPrefs.GetInt ("File_" + num + "_AutoSaveF", 0) == 1);
+		bool autosavef = false;
+		autosavef = (PlayerPrefs.GetInt ("File_" + num + "_AutoSaveF", 0) == 1);
 		numa = PlayerPrefs.GetInt ("File_" + num + "_Goal", 0);
 		for (i = 0; i < 8; i++) {
 			Game_WarpJudge.goalf[i] = Mathf.FloorToInt (numa / (int)Mathf.Pow(2, i)) % 2 == 1;
 		}
 		Game_WarpJudge.zanki = PlayerPrefs.GetInt ("File_" + num + "_Zanki", 5);
 		Game_WarpJudge.fullp = PlayerPrefs.GetInt ("File_" + num + "_FullPack", 1);
-		if (buf) {
+		if (autosavef) {
 			Game_WarpJudge.stage_m = PlayerPrefs.GetInt ("File_" + num + "_AS_StageM", 8);
 			Game_WarpJudge.area_m = PlayerPrefs.GetInt ("File_" + num + "_AS_AreaM", 0);
 			for (i = 0; i < 2; i++) {
@@ -682,7 +682,7 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 				Game_WarpJudge.weapon [i + 1] = true;
 			}
 		}
-		if (buf) {
+		if (autosavef) {
 			if ( 1 <= Game_WarpJudge.stage_m && Game_WarpJudge.stage_m < 7 && numd[Game_WarpJudge.stage_m - 1] < Game_WarpJudge.area_m ) {
 				Game_WarpJudge.weapon [Game_WarpJudge.stage_m] = true;
 			}
