@@ -3043,7 +3043,7 @@ public class Game_EnemyCtrl : MonoBehaviour{
 
         //アニメ
         if(!endie){
-            anic = Mathf.Min((int)ent / 4,2);
+            anic = Mathf.Min(ent / 4,2);
             enSR.sprite = Chr[anic];
             enSR.flipX = false;
             enSR.flipY = false;
