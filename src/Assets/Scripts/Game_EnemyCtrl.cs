@@ -2277,8 +2277,7 @@ public class Game_EnemyCtrl : MonoBehaviour{
                 if(ena[2] <= 0){
                     ena[1] = Random.Range(0,3);
                     ena[2] = 60;
-                    hensu1 = 4;
-                    for(int i = 0;i < hensu1;i ++){
+                    for(int i = 0;i < 4;i ++){
                         enpEB.EnemyBorn(-1,47,(ena[1] * 4 + 3) * 24 + 12,198,null,new float[]{i});      //発射予告
                     }
                 }
@@ -2939,8 +2938,7 @@ public class Game_EnemyCtrl : MonoBehaviour{
             enSR.color = enp.GetComponent<SpriteRenderer>().color;
         }
 
-        Vector2 hensu1 = enp.GetComponent<Game_EnemyCtrl>().GetPos();
-        enx = hensu1.x;
+        enx = enp.GetComponent<Game_EnemyCtrl>().GetPos().x;
         eny = 228;
     }
 
