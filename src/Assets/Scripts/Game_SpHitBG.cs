@@ -158,9 +158,8 @@ public class Game_SpHitBG : MonoBehaviour {
 					vx = cvx;
 				}
 			}
-			var		scl = Mathf.Ceil((y + vy + enpy[0]) / 24) * 24 - enpy[0];
 			if(vy <= 0) {
-				y = scl;
+				y = Mathf.Ceil((y + vy + enpy[0]) / 24) * 24 - enpy[0];
 			}
 		}
 		if(vhs[1] && num < 0) {
@@ -178,9 +177,8 @@ public class Game_SpHitBG : MonoBehaviour {
 			}
 		}
 		if(vhs[1] && !vhs[0]) {
-			var		scl = Mathf.Floor((y + vy + enpy[3]) / 24) * 24 - enpy[3];
 			if(vy >= 0) {
-				y = scl;
+				y = Mathf.Floor((y + vy + enpy[3]) / 24) * 24 - enpy[3];
 			}
 		}
 		if(vhs[2] && num < 0) {
@@ -198,9 +196,8 @@ public class Game_SpHitBG : MonoBehaviour {
 			}
 		}
 		if(vhs[2] && !vhs[3]) {
-			var		scl = Mathf.Ceil((x + vx + enpx[6]) / 24) * 24 - enpx[6];
 			if(vx <= 0) {
-				x = scl;
+				x = Mathf.Ceil((x + vx + enpx[6]) / 24) * 24 - enpx[6];
 			}
 		}
 		if(vhs[3] && num < 0) {
@@ -218,9 +215,8 @@ public class Game_SpHitBG : MonoBehaviour {
 			}
 		}
 		if(vhs[3] && !vhs[2]) {
-			var		scl = Mathf.Floor((x + vx + enpx[9]) / 24) * 24 - enpx[9];
 			if(vx >= 0) {
-				x = scl;
+				x = Mathf.Floor((x + vx + enpx[9]) / 24) * 24 - enpx[9];
 			}
 		}
 		if(ens[0] && num != 11 &&
@@ -237,9 +233,8 @@ public class Game_SpHitBG : MonoBehaviour {
 						vx = cvx;
 					}
 				}
-				var		scl = Mathf.Ceil((y + vy + enpy[0]) / 24) * 24 - enpy[0];
 				if(vy <= 0) {
-					y = scl;
+					y = Mathf.Ceil((y + vy + enpy[0]) / 24) * 24 - enpy[0];
 				}
 				ens[1] = true;
 			}
