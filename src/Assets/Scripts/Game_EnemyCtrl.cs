@@ -5307,6 +5307,6 @@ public class Game_EnemyCtrl : MonoBehaviour{
         }
 
         destroyf = true;    //消去フラグ
-        UnityEngine.Object.Destroy(this.gameObject);
+        Destroy(this.gameObject);
     }
 }
