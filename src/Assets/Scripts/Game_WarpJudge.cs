@@ -378,20 +378,20 @@ public class Game_WarpJudge : MonoBehaviour {
 	public void DrawGuage( int num ){
 		switch(num){
 			case 0 :
-				mylifeSR[0*3+0].size = new Vector2( 1f * Mathf.Min( Mathf.Max(0,mylife[0]), 48), 6f ) ;
+				mylifeSR[0*3+0].size = new Vector2( Mathf.Min( Mathf.Max(0,mylife[0]), 48), 6f ) ;
 				break ;
 			case 1 :
-				mylifeSR[1*3+0].size = new Vector2( 1f * Mathf.Min( Mathf.Max(0,mylife[1]), 48), 6f ) ;
+				mylifeSR[1*3+0].size = new Vector2( Mathf.Min( Mathf.Max(0,mylife[1]), 48), 6f ) ;
 				break ;
 			case 2 :
-				mywpneSR[0*3+0].size = new Vector2( 1f * Mathf.Ceil(Mathf.Min( Mathf.Max(0,mywpne[0,mywpn[0]]), 96) /2f ), 6f ) ;
+				mywpneSR[0*3+0].size = new Vector2( Mathf.Ceil(Mathf.Min( Mathf.Max(0,mywpne[0,mywpn[0]]), 96) /2f ), 6f ) ;
 				break ;
 			case 3 :
-				mywpneSR[1*3+0].size = new Vector2( 1f * Mathf.Ceil(Mathf.Min( Mathf.Max(0,mywpne[1,mywpn[1]]), 96) /2f ), 6f ) ;
+				mywpneSR[1*3+0].size = new Vector2( Mathf.Ceil(Mathf.Min( Mathf.Max(0,mywpne[1,mywpn[1]]), 96) /2f ), 6f ) ;
 				break ;
 			case 4 :
 				if(bossob!=null){
-					bolifeSR[0].size = new Vector2( 1f * Mathf.Ceil(Mathf.Min( Mathf.Max(0f,bossob.GetComponent<Game_EnemyCtrl>().GetLife()), (float)bosslifem)/(bosslifem/48f) ), 6f ) ;
+					bolifeSR[0].size = new Vector2( Mathf.Ceil(Mathf.Min( Mathf.Max(0f,bossob.GetComponent<Game_EnemyCtrl>().GetLife()), (float)bosslifem)/(bosslifem/48f) ), 6f ) ;
 				}else{
 					bolifeSR[0].size = new Vector2( 0f, 6f ) ;
 				}
