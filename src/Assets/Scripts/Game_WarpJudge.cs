@@ -391,7 +391,7 @@ public class Game_WarpJudge : MonoBehaviour {
 				break ;
 			case 4 :
 				if(bossob!=null){
-					bolifeSR[0].size = new Vector2( Mathf.Ceil(Mathf.Min( Mathf.Max(0f,bossob.GetComponent<Game_EnemyCtrl>().GetLife()), (float)bosslifem)/(bosslifem/48f) ), 6f ) ;
+					bolifeSR[0].size = new Vector2( Mathf.Ceil(Mathf.Min( Mathf.Max(0f,bossob.GetComponent<Game_EnemyCtrl>().GetLife()), bosslifem)/(bosslifem/48f) ), 6f ) ;
 				}else{
 					bolifeSR[0].size = new Vector2( 0f, 6f ) ;
 				}
