@@ -309,9 +309,9 @@ public class Game_EnemyBorn : MonoBehaviour
     //ターゲット探し(2D)
 	public GameObject  SearchTarget(GameObject start_g){
 		GameObject target = null;
-		GameObject tempg = null;
+		GameObject nearest = null;
 		float distance = 1023f;
-		float temp = 1023f;
+		float nearDist = 1023f;
 		for(int i=0; i<this.transform.childCount; i++){
 			target = this.transform.GetChild(i).gameObject;
 			if(
@@ -322,13 +322,13 @@ public class Game_EnemyBorn : MonoBehaviour
                 !(37 <= target.GetComponent<Game_EnemyCtrl>().GetNum()&&target.GetComponent<Game_EnemyCtrl>().GetNum() < 43)	
 			){
 				distance = Mathf.Sqrt(Mathf.Pow(target.GetComponent<Game_EnemyCtrl>().GetPos().x - start_g.GetComponent<Game_EnemyCtrl>().GetPos().x,2) + Mathf.Pow(target.GetComponent<Game_EnemyCtrl>().GetPos().y - start_g.GetComponent<Game_EnemyCtrl>().GetPos().y,2));
-				if(temp > distance){
-					temp = distance;
-					tempg = target;
+				if(nearDist > distance){
+					nearDist = distance;
+					nearest = target;
 				}
 			}
 		}
-		return tempg;
+		return nearest;
 	}
 
     //雑魚使用画像セレクター
