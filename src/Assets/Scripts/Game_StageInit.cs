@@ -138,9 +138,9 @@ public class Game_StageInit : MonoBehaviour {
 		csvCB.CSVRead("Stages/f" + stage.ToString() + "_" + area.ToString());
 		fldw = int.Parse(csvCB.csvDatas[0][1]);
 		fldh = int.Parse(csvCB.csvDatas[0][2]);
-		for(var f = 0; f < fldh; f++) {
-			for(var e = 0; e < fldw; e++) {
-				fld[(fldh - 1 - f) * fldw + e] = int.Parse(csvCB.csvDatas[f + 1][e * 3]) * 3 + int.Parse(csvCB.csvDatas[f + 1][e * 3 + 2]) * 8 + int.Parse(csvCB.csvDatas[f + 1][e * 3 + 1]);
+		for(var y = 0; y < fldh; y++) {
+			for(var x = 0; x < fldw; x++) {
+				fld[(fldh - 1 - y) * fldw + x] = int.Parse(csvCB.csvDatas[y + 1][x * 3]) * 3 + int.Parse(csvCB.csvDatas[y + 1][x * 3 + 2]) * 8 + int.Parse(csvCB.csvDatas[y + 1][x * 3 + 1]);
 			}
 		}
 
