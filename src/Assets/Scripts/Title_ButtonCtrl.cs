@@ -83,11 +83,11 @@ public class Title_ButtonCtrl : MonoBehaviour
         // 後はもう機械的に切り替えれば上手く行くな
         if (pbc > 45) {
           if ((pbc-45) % 10 == 9) {
-            for(int n=1;n<=1;n++) mySR[n].sprite = Chr[n*2+1];
+            mySR[1].sprite = Chr[3];
             return;
           }
           if ((pbc-45) % 10 == 4) {
-            for(int n=1;n<=1;n++) mySR[n].sprite = Chr[n*2];
+            mySR[1].sprite = Chr[2];
             return;
           }
         }
