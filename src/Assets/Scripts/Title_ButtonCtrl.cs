@@ -54,7 +54,6 @@ public class Title_ButtonCtrl : MonoBehaviour
         pbn = -1;
         pbc = 75;
         FadeChange.isFadeIn = true;
-        return;
     }
 
     // Update is called once per frame
@@ -99,6 +98,5 @@ public class Title_ButtonCtrl : MonoBehaviour
           SceneManager.LoadScene("titlesel");
         }
       }
-      return;
     }
 }
