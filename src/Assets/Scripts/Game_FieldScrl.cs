@@ -33,7 +33,7 @@ public class Game_FieldScrl : MonoBehaviour {
 // -- End of Event Handler -- //
 
 
-// -- Public Fanctions -- //
+// -- Public Functions -- //
 	public void BGScr(bool bornf){
 
 		int i;
@@ -291,5 +291,5 @@ public class Game_FieldScrl : MonoBehaviour {
 			backTR.position = new Vector3((-(scrx/1.25f - Mathf.Floor(scrx/1.25f/96)*96) - 200)*0.01f, (-(scry/1.25f - Mathf.Floor(scry/1.25f/96)*96) - 120)*0.01f, 0);
 		}
 	}
-// -- End of Public Fanctions -- //
+// -- End of Public Functions -- //
 }
