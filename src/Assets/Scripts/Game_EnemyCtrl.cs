@@ -3837,38 +3837,38 @@ public class Game_EnemyCtrl : MonoBehaviour{
             //自機判定
             if(enhitt[0] == 1){
                 if(col.gameObject.tag == "1P" || col.gameObject.tag == "2P"){
-                    Game_MyCtrl myMC_Seiha = col.gameObject.GetComponent<Game_MyCtrl>();
-                    if(myMC_Seiha.GetDie() == 0){
+                    Game_MyCtrl colMC = col.gameObject.GetComponent<Game_MyCtrl>();
+                    if(colMC.GetDie() == 0){
                     //アイテム
                     if(enn == 18){
                         if(ent >= 10){
                             switch((int)ena[0]){
                                 case 0:     //小回復
                                     soundM.sePlay(17,0.375F*Title_ButtonCtrl.sevol);      //回復音
-                                    Game_WarpJudge.mylife[myMC_Seiha.GetID()] = Mathf.Min(Game_WarpJudge.mylife[myMC_Seiha.GetID()] + 2,12*2*2);
-                                    bgWJ.DrawGuage(myMC_Seiha.GetID());
+                                    Game_WarpJudge.mylife[colMC.GetID()] = Mathf.Min(Game_WarpJudge.mylife[colMC.GetID()] + 2,12*2*2);
+                                    bgWJ.DrawGuage(colMC.GetID());
                                     break;
                                 case 1:     //大回復
                                     soundM.sePlay(17,0.375F*Title_ButtonCtrl.sevol);      //回復音
-                                    Game_WarpJudge.mylife[myMC_Seiha.GetID()] = Mathf.Min(Game_WarpJudge.mylife[myMC_Seiha.GetID()] + 2*4,12*2*2);
-                                    bgWJ.DrawGuage(myMC_Seiha.GetID());
+                                    Game_WarpJudge.mylife[colMC.GetID()] = Mathf.Min(Game_WarpJudge.mylife[colMC.GetID()] + 2*4,12*2*2);
+                                    bgWJ.DrawGuage(colMC.GetID());
                                     break;
                                 case 2:     //武器小回復
                                     soundM.sePlay(17,0.375F*Title_ButtonCtrl.sevol);      //回復音
-                                    if(Game_WarpJudge.mywpne[myMC_Seiha.GetID(),Game_WarpJudge.mywpn[myMC_Seiha.GetID()]] < 24*4){    //装備中の武器が満タンでなければ
-                                        Game_WarpJudge.mywpne[myMC_Seiha.GetID(),Game_WarpJudge.mywpn[myMC_Seiha.GetID()]] = Mathf.Min(Game_WarpJudge.mywpne[myMC_Seiha.GetID(),Game_WarpJudge.mywpn[myMC_Seiha.GetID()]] + 1*4,24*4);
-                                        bgWJ.DrawGuage(myMC_Seiha.GetID() + 2);
+                                    if(Game_WarpJudge.mywpne[colMC.GetID(),Game_WarpJudge.mywpn[colMC.GetID()]] < 24*4){    //装備中の武器が満タンでなければ
+                                        Game_WarpJudge.mywpne[colMC.GetID(),Game_WarpJudge.mywpn[colMC.GetID()]] = Mathf.Min(Game_WarpJudge.mywpne[colMC.GetID(),Game_WarpJudge.mywpn[colMC.GetID()]] + 1*4,24*4);
+                                        bgWJ.DrawGuage(colMC.GetID() + 2);
                                     }else{
-                                        Game_WarpJudge.mywpne[myMC_Seiha.GetID(),bgWJ.MinWeapon(myMC_Seiha.GetID())] = Mathf.Min(Game_WarpJudge.mywpne[myMC_Seiha.GetID(),bgWJ.MinWeapon(myMC_Seiha.GetID())] + 1*4,24*4);
+                                        Game_WarpJudge.mywpne[colMC.GetID(),bgWJ.MinWeapon(colMC.GetID())] = Mathf.Min(Game_WarpJudge.mywpne[colMC.GetID(),bgWJ.MinWeapon(colMC.GetID())] + 1*4,24*4);
                                     }
                                     break;
                                 case 3:     //武器大回復
                                     soundM.sePlay(17,0.375F*Title_ButtonCtrl.sevol);      //回復音
-                                    if(Game_WarpJudge.mywpne[myMC_Seiha.GetID(),Game_WarpJudge.mywpn[myMC_Seiha.GetID()]] < 24*4){    //装備中の武器が満タンでなければ
-                                        Game_WarpJudge.mywpne[myMC_Seiha.GetID(),Game_WarpJudge.mywpn[myMC_Seiha.GetID()]] = Mathf.Min(Game_WarpJudge.mywpne[myMC_Seiha.GetID(),Game_WarpJudge.mywpn[myMC_Seiha.GetID()]] + 16,24*4);
-                                        bgWJ.DrawGuage(myMC_Seiha.GetID() + 2);
+                                    if(Game_WarpJudge.mywpne[colMC.GetID(),Game_WarpJudge.mywpn[colMC.GetID()]] < 24*4){    //装備中の武器が満タンでなければ
+                                        Game_WarpJudge.mywpne[colMC.GetID(),Game_WarpJudge.mywpn[colMC.GetID()]] = Mathf.Min(Game_WarpJudge.mywpne[colMC.GetID(),Game_WarpJudge.mywpn[colMC.GetID()]] + 16,24*4);
+                                        bgWJ.DrawGuage(colMC.GetID() + 2);
                                     }else{
-                                        Game_WarpJudge.mywpne[myMC_Seiha.GetID(),bgWJ.MinWeapon(myMC_Seiha.GetID())] = Mathf.Min(Game_WarpJudge.mywpne[myMC_Seiha.GetID(),bgWJ.MinWeapon(myMC_Seiha.GetID())] + 16,24*4);
+                                        Game_WarpJudge.mywpne[colMC.GetID(),bgWJ.MinWeapon(colMC.GetID())] = Mathf.Min(Game_WarpJudge.mywpne[colMC.GetID(),bgWJ.MinWeapon(colMC.GetID())] + 16,24*4);
                                     }
                                     break;
                                 case 4:     //残機
@@ -3882,41 +3882,41 @@ public class Game_EnemyCtrl : MonoBehaviour{
                                 case 6:     //武器取得
                                     soundM.sePlay(18,0.375F*Title_ButtonCtrl.sevol);      //増加音
                                     Game_WarpJudge.weapon[Game_WarpJudge.stage_m] = true;      //武器取得フラグ
-                                    Game_WarpJudge.mywpn[myMC_Seiha.GetID()] = Game_WarpJudge.stage_m;
-                                    myMC_Seiha.SetWeapon();
+                                    Game_WarpJudge.mywpn[colMC.GetID()] = Game_WarpJudge.stage_m;
+                                    colMC.SetWeapon();
                                     break;
                             }
                             Destroy(this.gameObject);
                             return;
                         }
                     }else if(enn == 43){     //テレポーター
-                        if(myMC_Seiha.GetID() == 0){
+                        if(colMC.GetID() == 0){
                             if(ena[1] == 0){
-                                if(myMC_Seiha.GetJump() == 0){
+                                if(colMC.GetJump() == 0){
                                     ena[1] = 1;
                                 }
                             }else{
-                                if(myMC_Seiha.GetJump() != 0){      //ジャンプ検知で状態変化
+                                if(colMC.GetJump() != 0){      //ジャンプ検知で状態変化
                                     ena[1] = 0;
                                 }
                             }
                 
                         }
                     }else if(!endie){
-                        if(myMC_Seiha.GetMuteki() <= 0){
+                        if(colMC.GetMuteki() <= 0){
                             soundM.sePlay(15,0.375F*Title_ButtonCtrl.sevol);      //被弾音
-                            Game_WarpJudge.mylife[myMC_Seiha.GetID()] = Mathf.Max(Game_WarpJudge.mylife[myMC_Seiha.GetID()] - enhitp,0);
-                            bgWJ.DrawGuage(myMC_Seiha.GetID());
-                            myMC_Seiha.SetAttackNum(0);
-                            myMC_Seiha.SetAttackTime(0);
-                            if(Game_WarpJudge.mylife[myMC_Seiha.GetID()] > 0){
-                                myMC_Seiha.SetDamage(10);      //ダメージ時間
-                                myMC_Seiha.SetMuteki(86);      //無敵時間
+                            Game_WarpJudge.mylife[colMC.GetID()] = Mathf.Max(Game_WarpJudge.mylife[colMC.GetID()] - enhitp,0);
+                            bgWJ.DrawGuage(colMC.GetID());
+                            colMC.SetAttackNum(0);
+                            colMC.SetAttackTime(0);
+                            if(Game_WarpJudge.mylife[colMC.GetID()] > 0){
+                                colMC.SetDamage(10);      //ダメージ時間
+                                colMC.SetMuteki(86);      //無敵時間
                             }else{
                                 soundM.sePlay(16,0.375F*Title_ButtonCtrl.sevol);      //死亡音
-                                myMC_Seiha.SetDie(1);
-                                myMC_Seiha.SetCVec(new Vector2(0,myMC_Seiha.GetPos().y));
-                                myMC_Seiha.SetLift(null);               //リフトから剥がす
+                                colMC.SetDie(1);
+                                colMC.SetCVec(new Vector2(0,colMC.GetPos().y));
+                                colMC.SetLift(null);               //リフトから剥がす
                             }
                         }
                         if(enn == 37 || enn == 38 || enn == 40 || enn == 42){
@@ -3930,45 +3930,45 @@ public class Game_EnemyCtrl : MonoBehaviour{
             //リフト判定
             if(enhitt[0] == 3){
                 if(col.gameObject.tag == "LiftCol_E"){    //敵
-                    Game_EnemyCtrl myEC_Seiha = col.gameObject.transform.parent.GetComponent<Game_EnemyCtrl>();
-                    if(!myEC_Seiha.GetDie() && myEC_Seiha.GetHitB() && (this.gameObject != myEC_Seiha.gameObject)){
-                        if(myEC_Seiha.GetLift() == null){
-                            if(myEC_Seiha.GetVec().y <= envy){
-                                myEC_Seiha.SetPos(new Vector2(myEC_Seiha.GetPos().x,eny - myEC_Seiha.GetLiftHeight()));
-                                myEC_Seiha.SetLift(this.gameObject);
-                                myEC_Seiha.transform.position = new Vector3(
-                                    Mathf.Round((myEC_Seiha.GetPos().x - Game_FieldScrl.scrx - 200)*2F) * 0.005F,Mathf.Round((myEC_Seiha.GetPos().y - Game_FieldScrl.scry - 120)*2F) * 0.005F,0
+                    Game_EnemyCtrl colEC = col.gameObject.transform.parent.GetComponent<Game_EnemyCtrl>();
+                    if(!colEC.GetDie() && colEC.GetHitB() && (this.gameObject != colEC.gameObject)){
+                        if(colEC.GetLift() == null){
+                            if(colEC.GetVec().y <= envy){
+                                colEC.SetPos(new Vector2(colEC.GetPos().x,eny - colEC.GetLiftHeight()));
+                                colEC.SetLift(this.gameObject);
+                                colEC.transform.position = new Vector3(
+                                    Mathf.Round((colEC.GetPos().x - Game_FieldScrl.scrx - 200)*2F) * 0.005F,Mathf.Round((colEC.GetPos().y - Game_FieldScrl.scry - 120)*2F) * 0.005F,0
                                     );
                             }
-                        }else if(myEC_Seiha.GetLift() == this.gameObject){
-                            if(!myEC_Seiha.GetSHB().ret_vhrec[0] || envy > 0 || !myEC_Seiha.GetSHB().ret_vhrec[1] || envy < 0)
+                        }else if(colEC.GetLift() == this.gameObject){
+                            if(!colEC.GetSHB().ret_vhrec[0] || envy > 0 || !colEC.GetSHB().ret_vhrec[1] || envy < 0)
                             {
-                                myEC_Seiha.SetPos(new Vector2(myEC_Seiha.GetPos().x,eny - myEC_Seiha.GetLiftHeight()));   //場所は固定
+                                colEC.SetPos(new Vector2(colEC.GetPos().x,eny - colEC.GetLiftHeight()));   //場所は固定
                                 
-                                myEC_Seiha.transform.position = new Vector3(
-                                    Mathf.Round((myEC_Seiha.GetPos().x - Game_FieldScrl.scrx - 200)*2F) * 0.005F,Mathf.Round((myEC_Seiha.GetPos().y - Game_FieldScrl.scry - 120)*2F) * 0.005F,0
+                                colEC.transform.position = new Vector3(
+                                    Mathf.Round((colEC.GetPos().x - Game_FieldScrl.scrx - 200)*2F) * 0.005F,Mathf.Round((colEC.GetPos().y - Game_FieldScrl.scry - 120)*2F) * 0.005F,0
                                     );
                             }
                         }
                     }
                 }else if(col.gameObject.tag == "LiftCol_1" || col.gameObject.tag == "LiftCol_2"){
                     //自機リフト
-                    Game_MyCtrl myMC_Seiha = col.gameObject.transform.parent.GetComponent<Game_MyCtrl>();
-                    if(myMC_Seiha.GetDie() == 0){
-                        if(myMC_Seiha.GetLift() == null){
-                            if(myMC_Seiha.GetVec().y <= envy){
-                                myMC_Seiha.SetPos(new Vector2(myMC_Seiha.GetPos().x,eny + 22));
-                                myMC_Seiha.SetLift(this.gameObject);
-                                myMC_Seiha.transform.position = new Vector3(
-                                    Mathf.Round((myMC_Seiha.GetPos().x - Game_FieldScrl.scrx - 200)*2F) * 0.005F,Mathf.Round((myMC_Seiha.GetPos().y - Game_FieldScrl.scry - 120)*2F) * 0.005F,0
+                    Game_MyCtrl colMC = col.gameObject.transform.parent.GetComponent<Game_MyCtrl>();
+                    if(colMC.GetDie() == 0){
+                        if(colMC.GetLift() == null){
+                            if(colMC.GetVec().y <= envy){
+                                colMC.SetPos(new Vector2(colMC.GetPos().x,eny + 22));
+                                colMC.SetLift(this.gameObject);
+                                colMC.transform.position = new Vector3(
+                                    Mathf.Round((colMC.GetPos().x - Game_FieldScrl.scrx - 200)*2F) * 0.005F,Mathf.Round((colMC.GetPos().y - Game_FieldScrl.scry - 120)*2F) * 0.005F,0
                                     );
                             }
-                        }else if(myMC_Seiha.GetLift() == this.gameObject){
-                            if(!myMC_Seiha.GetSHB().ret_vhrec[0] || envy > 0 || !myMC_Seiha.GetSHB().ret_vhrec[1] || envy < 0)
+                        }else if(colMC.GetLift() == this.gameObject){
+                            if(!colMC.GetSHB().ret_vhrec[0] || envy > 0 || !colMC.GetSHB().ret_vhrec[1] || envy < 0)
                             {
-                                myMC_Seiha.SetPos(new Vector2(myMC_Seiha.GetPos().x,eny + 22));   //場所は固定
-                                myMC_Seiha.transform.position = new Vector3(
-                                    Mathf.Round((myMC_Seiha.GetPos().x - Game_FieldScrl.scrx - 200)*2F) * 0.005F,Mathf.Round((myMC_Seiha.GetPos().y - Game_FieldScrl.scry - 120)*2F) * 0.005F,0
+                                colMC.SetPos(new Vector2(colMC.GetPos().x,eny + 22));   //場所は固定
+                                colMC.transform.position = new Vector3(
+                                    Mathf.Round((colMC.GetPos().x - Game_FieldScrl.scrx - 200)*2F) * 0.005F,Mathf.Round((colMC.GetPos().y - Game_FieldScrl.scry - 120)*2F) * 0.005F,0
                                     );
                             }
                         }
@@ -3980,17 +3980,17 @@ public class Game_EnemyCtrl : MonoBehaviour{
             if(enhitt[1] != 0 && !endie){
                 if(col.gameObject.tag == "Enemy"){
                     //自機弾
-                    Game_EnemyCtrl myEC_Seiha = col.gameObject.GetComponent<Game_EnemyCtrl>();
-                    if(myEC_Seiha.GetHitType(0) == 2){     //自機弾の場合
-                        if(enmuta[(int)myEC_Seiha.GetAct(0)] <= 0){
-                            hensu1[0] = Mathf.Min(myEC_Seiha.GetNum()-29,6);         //エフェクトの種類
-                            if(myEC_Seiha.GetVec().x == 0){
-                                hensu1[1] = (int)Mathf.Sign(enx - myEC_Seiha.GetPos().x);    //移動量がない場合は位置から取得
+                    Game_EnemyCtrl colEC = col.gameObject.GetComponent<Game_EnemyCtrl>();
+                    if(colEC.GetHitType(0) == 2){     //自機弾の場合
+                        if(enmuta[(int)colEC.GetAct(0)] <= 0){
+                            hensu1[0] = Mathf.Min(colEC.GetNum()-29,6);         //エフェクトの種類
+                            if(colEC.GetVec().x == 0){
+                                hensu1[1] = (int)Mathf.Sign(enx - colEC.GetPos().x);    //移動量がない場合は位置から取得
                             }else{
-                                hensu1[1] = (int)Mathf.Sign(myEC_Seiha.GetVec().x);    //移動量がある場合は使用
+                                hensu1[1] = (int)Mathf.Sign(colEC.GetVec().x);    //移動量がある場合は使用
                             }
-                            enpEB.EnemyBorn(-1, 44, (myEC_Seiha.GetPos().x + myEC_Seiha.GetColP(0) + enx + px) * 0.5F, (myEC_Seiha.GetPos().y + myEC_Seiha.GetColP(1) + eny + py) * 0.5F, null, new float[]{hensu1[0]});
-                            enmuta[(int)myEC_Seiha.GetAct(0)] = 48;     //同じ弾番号からの連続ヒットを防ぐ
+                            enpEB.EnemyBorn(-1, 44, (colEC.GetPos().x + colEC.GetColP(0) + enx + px) * 0.5F, (colEC.GetPos().y + colEC.GetColP(1) + eny + py) * 0.5F, null, new float[]{hensu1[0]});
+                            enmuta[(int)colEC.GetAct(0)] = 48;     //同じ弾番号からの連続ヒットを防ぐ
                             
                             if(enhitt[1] == 2 || eng){         //弾かれる
                                 if(enmutd <= 0 && enmutg <= 0){
@@ -3998,44 +3998,44 @@ public class Game_EnemyCtrl : MonoBehaviour{
                                 }
                             }else{
                                 if(!endie && enmutd <= 0 && enmutg <= 0){
-                                    if(19 <= enn && enn < 29 && myEC_Seiha.GetHitPower() > 6){       //ボス系はダメージ上限6
-                                        DamageEnemy(myEC_Seiha,hensu1[0],hensu1[1],true,6);
+                                    if(19 <= enn && enn < 29 && colEC.GetHitPower() > 6){       //ボス系はダメージ上限6
+                                        DamageEnemy(colEC,hensu1[0],hensu1[1],true,6);
                                     }else{
-                                        DamageEnemy(myEC_Seiha,hensu1[0],hensu1[1],true,myEC_Seiha.GetHitPower());
+                                        DamageEnemy(colEC,hensu1[0],hensu1[1],true,colEC.GetHitPower());
                                     }
                                 }
                             }
-                            switch(myEC_Seiha.GetNum()){    //弾ごとの処理
+                            switch(colEC.GetNum()){    //弾ごとの処理
                                 case 29:
                                 case 30:
                                 case 31:
                                 case 32:
                                 case 33:
-                                    myEC_Seiha.DestroyEnemy(false);    //消える
+                                    colEC.DestroyEnemy(false);    //消える
                                     break;
                                 case 34:        //貫通弾
                                     break;
                                 case 35:        //炸裂弾
                                     soundM.sePlay(30,0.375F*Title_ButtonCtrl.sevol);      //爆発音
-                                    enpEB.EnemyBorn(-1, 36, myEC_Seiha.GetPos().x + myEC_Seiha.GetColP(0), myEC_Seiha.GetPos().y + myEC_Seiha.GetColP(1), null, new float[]{myEC_Seiha.GetAct(0),0,0});
-                                    myEC_Seiha.DestroyEnemy(false);
+                                    enpEB.EnemyBorn(-1, 36, colEC.GetPos().x + colEC.GetColP(0), colEC.GetPos().y + colEC.GetColP(1), null, new float[]{colEC.GetAct(0),0,0});
+                                    colEC.DestroyEnemy(false);
                                     break;
                                 case 36:        //だんまく
-                                    myEC_Seiha.SetDamage(30);
+                                    colEC.SetDamage(30);
                                     break;
                                 default:
                                     return;
                             }
                         }else{  //無敵中
-                            if(myEC_Seiha.GetNum() == 30){
+                            if(colEC.GetNum() == 30){
                                 if(enhitt[1] == 2 && enmutd <= 0 && enmutg <= 0){
-                                    enpEB.EnemyBorn(-1, 44, (myEC_Seiha.GetPos().x + myEC_Seiha.GetColP(0) + enx + px) * 0.5F, (myEC_Seiha.GetPos().y + myEC_Seiha.GetColP(1) + eny + py) * 0.5F, null, new float[]{1});   //エフェクト
-                                    myEC_Seiha.DestroyEnemy(false);    //消去する
+                                    enpEB.EnemyBorn(-1, 44, (colEC.GetPos().x + colEC.GetColP(0) + enx + px) * 0.5F, (colEC.GetPos().y + colEC.GetColP(1) + eny + py) * 0.5F, null, new float[]{1});   //エフェクト
+                                    colEC.DestroyEnemy(false);    //消去する
                                     return;
                                 }
-                            }else if(myEC_Seiha.GetNum() == 33){
-                                enpEB.EnemyBorn(-1, 44, (myEC_Seiha.GetPos().x + myEC_Seiha.GetColP(0) + enx + px) * 0.5F, (myEC_Seiha.GetPos().y + myEC_Seiha.GetColP(1) + eny + py) * 0.5F, null, new float[]{4});   //エフェクト
-                                myEC_Seiha.DestroyEnemy(false);    //消去する
+                            }else if(colEC.GetNum() == 33){
+                                enpEB.EnemyBorn(-1, 44, (colEC.GetPos().x + colEC.GetColP(0) + enx + px) * 0.5F, (colEC.GetPos().y + colEC.GetColP(1) + eny + py) * 0.5F, null, new float[]{4});   //エフェクト
+                                colEC.DestroyEnemy(false);    //消去する
                                 return;
                             }
                         }
@@ -4200,10 +4200,10 @@ public class Game_EnemyCtrl : MonoBehaviour{
             //自機判定
             if(enhitt[0] == 1){
                 if(col.gameObject.tag == "1P" || col.gameObject.tag == "2P"){
-                    Game_MyCtrl myMC_Seiha = col.gameObject.GetComponent<Game_MyCtrl>();
-                    if(myMC_Seiha.GetDie() == 0){   //自機生存判定
+                    Game_MyCtrl colMC = col.gameObject.GetComponent<Game_MyCtrl>();
+                    if(colMC.GetDie() == 0){   //自機生存判定
                         if(enn == 43){     //テレポーター
-                            if(myMC_Seiha.GetID() == 0){
+                            if(colMC.GetID() == 0){
                                 if(ena[1] != 0){
                                     ena[1] = 0;
                                 }
@@ -4216,16 +4216,16 @@ public class Game_EnemyCtrl : MonoBehaviour{
             //リフト判定
             if(enhitt[0] == 3){
                 if(col.gameObject.tag == "LiftCol_E"){
-                    Game_EnemyCtrl myEC_Seiha = col.gameObject.transform.parent.GetComponent<Game_EnemyCtrl>();
-                    if(!myEC_Seiha.GetDie() && myEC_Seiha.GetHitB() && (this.gameObject != myEC_Seiha.gameObject) && myEC_Seiha.GetLift() == this.gameObject){
-                        myEC_Seiha.SetLift(null);   //落ちる
+                    Game_EnemyCtrl colEC = col.gameObject.transform.parent.GetComponent<Game_EnemyCtrl>();
+                    if(!colEC.GetDie() && colEC.GetHitB() && (this.gameObject != colEC.gameObject) && colEC.GetLift() == this.gameObject){
+                        colEC.SetLift(null);   //落ちる
                     }
                 }else if(col.gameObject.tag == "LiftCol_1" || col.gameObject.tag == "LiftCol_2"){
                     //自機リフト
-                    Game_MyCtrl myMC_Seiha = col.gameObject.transform.parent.GetComponent<Game_MyCtrl>();
-                    if(myMC_Seiha.GetDie() == 0){
-                        if(myMC_Seiha.GetLift() == this.gameObject){
-                            myMC_Seiha.SetLift(null);   //落ちる
+                    Game_MyCtrl colMC = col.gameObject.transform.parent.GetComponent<Game_MyCtrl>();
+                    if(colMC.GetDie() == 0){
+                        if(colMC.GetLift() == this.gameObject){
+                            colMC.SetLift(null);   //落ちる
                         }
                     }
                 }
