@@ -1,7 +1,5 @@
 // The scenes over and staff, as the host builds them.
-using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 
 static partial class Scenes {
 	static void Over() {
