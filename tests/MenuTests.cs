@@ -91,6 +91,14 @@ public class MenuTests {
 	}
 
 	[Fact]
+	public void KeyboardAssignmentRefusesAKeyTakenEarlierInTheSequence() {
+		var run = new HostRun().Run(Enter + "90 click Button_1\n100 click Button_0\n110 click Button_0\n120 click Button_1\n"
+			+ "130 press A\n140 press A\n150 press B", FromTitle);
+		Assert.Equal(new[] { "140 SE play se04 volume 0.75" }, run.All("^SE play se04 "));
+		Assert.Equal(150, run.FrameOf("^SE play se08 "));
+	}
+
+	[Fact]
 	public void PadAssignmentRefusesTakenButtonsRightClickSwapsPadsAndButton5RestoresTheDefaults() {
 		var run = new HostRun("KeyConfig_1_7=0").Run(Enter + "90 click Button_1\n100 click Button_0\n110 click Button_2\n120 click Button_1\n"
 			+ "130 press Joystick1Button3\n140 press Joystick1Button3\n150 press X\n160 press Joystick1Button7\n170 press Joystick1Button1\n"

@@ -80,6 +80,12 @@ public class TitleSel_ButtonCtrl : MonoBehaviour {
 									break;
 								}
 							}
+							for (i = 0; i < menun [2]; i++) {
+								if (keyn == Title_ButtonCtrl.keyconf [menun [1], i]) {
+									keyn = -1;
+									break;
+								}
+							}
 							if (keyn == -1) {
 								soundM.sePlay (4, 0.375f * Title_ButtonCtrl.sevol);
 								break;
